@@ -1,0 +1,59 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Product.Tests
+{
+    public class LauncherTests
+    {
+        private static readonly string OutputDir = Path.GetDirectoryName(typeof(LauncherTests).Assembly.Location);
+
+        /// <summary>
+        /// Starts the launcher under Mono with its own temp folder; returns its exit code, the folder
+        /// and what the payload recorded (null when the payload did not run).
+        /// </summary>
+        internal static (int exitCode, string tempDir, string record) RunLauncher(string launcherPath, string arguments)
+        {
+            var tempDir = Path.Combine(Path.GetTempPath(), "launcher-" + Guid.NewGuid());
+            Directory.CreateDirectory(tempDir);
+            var recordPath = Path.Combine(tempDir, "payload.record");
+            var startInfo = new ProcessStartInfo("mono", "\"" + launcherPath + "\" " + arguments) { UseShellExecute = false };
+            startInfo.EnvironmentVariables["TMPDIR"] = tempDir;
+            startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath;
+            using (var process = Process.Start(startInfo))
+            {
+                Assert.True(process.WaitForExit(120000), "the launcher did not exit");
+                return (process.ExitCode, tempDir, File.Exists(recordPath) ? File.ReadAllText(recordPath) : null);
+            }
+        }
+
+        private static string[] RunFolders(string tempDir) => Directory.GetDirectories(tempDir);
+
+        [Fact]
+        public void RunsThePayloadWithItsCommandLineAndCleansUpOnSuccess()
+        {
+            var (exitCode, tempDir, record) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--silent --exit=0 --lang=de");
+
+            Assert.Equal(0, exitCode);
+            Assert.Contains("--silent --exit=0 --lang=de", record);
+            Assert.Contains("DualWrapper.exe", record);
+            Assert.Empty(RunFolders(tempDir));
+        }
+
+        [Fact]
+        public void ReturnsThePayloadsFailureAndKeepsItsLog()
+        {
+            var (exitCode, tempDir, record) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--silent --exit=7");
+
+            Assert.Equal(7, exitCode);
+            Assert.NotNull(record);
+            var runFolder = Assert.Single(RunFolders(tempDir));
+            var log = File.ReadAllText(Path.Combine(runFolder, "wrapper.log"));
+            Assert.Contains("Silent mode", log);
+            Assert.DoesNotContain("Showing splashscreen", log);
+            Assert.Contains("Executable payload completed with exit code: 7", log);
+            Assert.False(File.Exists(Path.Combine(runFolder, "CombinedInstaller_x64.exe")));
+        }
+    }
+}
