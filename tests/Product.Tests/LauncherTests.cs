@@ -13,18 +13,19 @@ namespace Product.Tests
         /// Starts the launcher under Mono with its own temp folder; returns its exit code, the folder
         /// and what the payload recorded (null when the payload did not run).
         /// </summary>
-        internal static (int exitCode, string tempDir, string record) RunLauncher(string launcherPath, string arguments)
+        internal static (int exitCode, string tempDir, string record, string errors) RunLauncher(string launcherPath, string arguments)
         {
             var tempDir = Path.Combine(Path.GetTempPath(), "launcher-" + Guid.NewGuid());
             Directory.CreateDirectory(tempDir);
             var recordPath = Path.Combine(tempDir, "payload.record");
-            var startInfo = new ProcessStartInfo("mono", "\"" + launcherPath + "\" " + arguments) { UseShellExecute = false };
+            var startInfo = new ProcessStartInfo("mono", "\"" + launcherPath + "\" " + arguments) { UseShellExecute = false, RedirectStandardError = true };
             startInfo.EnvironmentVariables["TMPDIR"] = tempDir;
             startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath;
             using (var process = Process.Start(startInfo))
             {
+                var errors = process.StandardError.ReadToEnd();
                 Assert.True(process.WaitForExit(120000), "the launcher did not exit");
-                return (process.ExitCode, tempDir, File.Exists(recordPath) ? File.ReadAllText(recordPath) : null);
+                return (process.ExitCode, tempDir, File.Exists(recordPath) ? File.ReadAllText(recordPath) : null, errors);
             }
         }
 
@@ -33,9 +34,9 @@ namespace Product.Tests
         [Fact]
         public void RunsThePayloadWithItsCommandLineAndCleansUpOnSuccess()
         {
-            var (exitCode, tempDir, record) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--silent --exit=0 --lang=de");
+            var (exitCode, tempDir, record, errors) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--silent --exit=0 --lang=de");
 
-            Assert.Equal(0, exitCode);
+            Assert.True(exitCode == 0, errors);
             Assert.Contains("--silent --exit=0 --lang=de", record);
             Assert.Contains("DualWrapper.exe", record);
             Assert.Empty(RunFolders(tempDir));
@@ -44,9 +45,9 @@ namespace Product.Tests
         [Fact]
         public void ReturnsThePayloadsFailureAndKeepsItsLog()
         {
-            var (exitCode, tempDir, record) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--silent --exit=7");
+            var (exitCode, tempDir, record, errors) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--silent --exit=7");
 
-            Assert.Equal(7, exitCode);
+            Assert.True(exitCode == 7, errors);
             Assert.NotNull(record);
             var runFolder = Assert.Single(RunFolders(tempDir));
             var log = File.ReadAllText(Path.Combine(runFolder, "wrapper.log"));
