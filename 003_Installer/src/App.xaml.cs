@@ -444,6 +444,9 @@ namespace Installer
                 Logging.Log.Info($"UI language override detected is: {LanguageOverride}");
             }
 
+            // An earlier version's uninstaller that is still running is waited on before the install begins.
+            WaitForUninstallerExit();
+
             // ShowDialog blocks until the window closes, and this path then exits with Success.
             // The OS and .NET checks below run only on silent installs.
             if (!silent)

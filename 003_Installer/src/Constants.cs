@@ -82,6 +82,8 @@ namespace Installer
 
         public static string Codegen_ScheduledTask_MELDANIXDailySyncTask => "MELDANIXDailySync_bundleots_retail";
 
+        public static string Codegen_ScheduledTask_TalriZaTask => "TalriZa_bundleots_retail";
+
         public static bool Codegen_Telemetry_Default_Optin => false;
 
         public static bool Codegen_RunInBackground => true;

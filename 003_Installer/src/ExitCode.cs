@@ -22,5 +22,6 @@ namespace Installer
         CreateSecureDirFail = 13,
         DirAlreadyExists = 14,
         DirDeleteFail = 15,
+        PartialSuccess = 16,
     }
 }

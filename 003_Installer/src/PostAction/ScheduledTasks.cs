@@ -306,7 +306,7 @@ namespace Installer.PostAction
           }
         }
 
-        [PostInstallAction(OperationOrder=0)]
+        [PostInstallAction(0)]
         public static bool ActionScheduledTask(String installDirectory)
         {
             Log.Trace("ActionScheduledTask");

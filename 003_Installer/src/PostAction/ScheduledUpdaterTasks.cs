@@ -129,7 +129,7 @@ namespace Installer.PostAction
         return newestUpdaterUIExePath;
       }
 
-      [PostInstallAction(OperationOrder=24)]
+      [PostInstallAction(24)]
       public static bool ActionScheduledUpdaterTasks(string installDirectory)
       {
         Log.Trace("ActionScheduledUpdaterTasks");

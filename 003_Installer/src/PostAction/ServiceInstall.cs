@@ -11,7 +11,7 @@ namespace Installer.PostAction
     /// Installs the background service as auto start or manual start, as ServiceUtils decides. Any
     /// exception returns false.
     /// </summary>
-    [PostInstallAction(OperationOrder=1)]
+    [PostInstallAction(1)]
     public static bool ActionServiceInstall(String installDirectory)
     {
 

@@ -1,5 +1,5 @@
 using CommandLine;
-using Logging;
+using static Installer.Logging;
 using System;
 using System.Diagnostics.Eventing.Reader;
 using System.IO;

@@ -1,6 +1,6 @@
 using CommandLine;
 using IWshRuntimeLibrary;
-using Logging;
+using static Installer.Logging;
 using Microsoft.Win32;
 using NLog;
 using System;

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using Logging;
+using static Installer.Logging;
 using NLog;
 
 namespace Installer.PreAction

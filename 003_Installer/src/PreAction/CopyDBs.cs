@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using Common;
-using Logging;
+using static Installer.Logging;
 
 namespace Installer.PreAction
 {

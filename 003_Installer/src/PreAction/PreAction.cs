@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using Logging;
+using static Installer.Logging;
 using NLog;
 
 namespace Installer.PreAction

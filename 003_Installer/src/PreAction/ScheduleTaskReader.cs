@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using System.Globalization;
 
@@ -185,6 +186,43 @@ namespace Installer.PreAction
             return false;
         }
 
+
+        /// <summary>
+        /// Carries the schedule of an existing scheduled-scan task into appstate, after CopyDataBases
+        /// (priority 12) has brought the previous build's appstate over. Stored values are kept, and a
+        /// missing task leaves appstate as it is; the install goes on either way.
+        /// </summary>
+        [PreInstallAction(priority: 10)]
+        public static bool CarryScheduledScanIntoAppstate(string installDirectory)
+        {
+            var schedule = new ScanSchedule();
+            if (!PopulateScanScheduleFromTaskName(Constants.Codegen_ScheduledTask_MELDANIXScheduledScanTask, ref schedule))
+            {
+                Logging.Log.Info("No existing scheduled scan task to carry into appstate");
+                return true;
+            }
+
+            var appstateDb = SQLiteUtils.AppstateDbPath();
+            Directory.CreateDirectory(Path.GetDirectoryName(appstateDb));
+            SQLiteUtils.CreateNewAppstateDb(appstateDb);
+            var values = new[]
+            {
+                ("scheduled.scan.enabled", schedule.scheduled_scan_enabled),
+                ("scheduled.scan.frequency", schedule.scheduled_scan_frequency),
+                ("scheduled.scan.timeofday", schedule.scheduled_scan_timeofday),
+                ("scheduled.scan.dayofmonth", schedule.scheduled_scan_dayofmonth),
+                ("scheduled.scan.dayofweek", schedule.scheduled_scan_dayofweek)
+            };
+            foreach (var (key, value) in values)
+            {
+                if (value != null && string.IsNullOrWhiteSpace(SQLiteUtils.GetAppstateValue(appstateDb, key)))
+                {
+                    Logging.Log.Info("Carrying scheduled scan setting into appstate: {0}={1}", key, value);
+                    SQLiteUtils.WriteAppstateValue(appstateDb, key, value);
+                }
+            }
+            return true;
+        }
 
         public static bool PopulateScanScheduleFromTaskName(string name, ref ScanSchedule hardwareScheduledScan)
         {

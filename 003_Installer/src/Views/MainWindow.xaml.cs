@@ -1,5 +1,5 @@
 using Common;
-using Installer.Actions;
+using Installer.PostAction;
 using NLog;
 using System;
 using System.ComponentModel;
@@ -14,8 +14,9 @@ using System.Windows.Input;
 using System.Management;
 using Microsoft.Win32;
 using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
 using Brushes = System.Windows.Media.Brushes;
-using Common.NativeAssemblyLoader;
+using Native.Assembly.Loader;
 using Microsoft.Win32.TaskScheduler;
 
 namespace Installer.Views
@@ -874,7 +875,7 @@ namespace Installer.Views
                 if (!Directory.Exists(combinedDir))
                 {
                     Log.Info("Creating secure custom location directory at: " + combinedDir);
-                    if (Security.CreateSecureDirectory(combinedDir) != Security.ERROR_SUCCESS)
+                    if (Security.CreateSecureDirectory(combinedDir) != ExitCode.Success)
                     {
                         Log.Info("Could not create secure directory at: " + combinedDir);
                         pathErrorBox.Text = translator.translate("directory.page.error.path");
