@@ -1,0 +1,328 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Common;
+using Installer;
+using Installer.PostAction;
+using Installer.PreAction;
+using Microsoft.Win32;
+using Xunit;
+
+// The installer's data folder and registry are shared by these tests, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Product.Tests
+{
+    /// <summary>
+    /// Removes the installer's data folders of this build and of the previous one around a test.
+    /// </summary>
+    public abstract class InstallerDataTest : IDisposable
+    {
+        protected static readonly string MelvaTo = Path.GetDirectoryName(Directories.ProgramDataFolder);
+        protected static readonly string PreviousBuildFolder = Path.Combine(MelvaTo, BuildIds.Previous.Max().ToString());
+
+        protected InstallerDataTest()
+        {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
+            foreach (var folder in new[] { Directories.ProgramDataFolder, PreviousBuildFolder })
+            {
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        protected static string AppstateDb => Path.Combine(Directories.ProgramDataFolder, "datastore", "appstate.db");
+
+        protected static string NewTempFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "installer-" + Guid.NewGuid());
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+    }
+
+    public class CommandLineTests
+    {
+        [Fact]
+        public void DocumentedFormsParseIntoTheOptions()
+        {
+            var options = new CommandLineOptions();
+
+            var parsed = CommandLine.Parser.Default.ParseArguments(new[] { "/opt/Installer.exe", "--silent", "--upload=true",
+                "--scheduledscanfrequency=weekly", "--scheduledscanday=1", "--installBaseDirectory=/opt/base", "/noui" }, options);
+
+            Assert.True(parsed);
+            Assert.True(options.Silent);
+            Assert.Equal("true", options.UploadsAllowed);
+            Assert.Equal("weekly", options.ScheduledScanFrequency);
+            Assert.Equal("1", options.ScheduledScanDay);
+            Assert.Equal("/opt/base", options.InstallDirectory);
+            Assert.False(options.Concurrent);
+            Assert.Null(options.Factory);
+        }
+
+        [Fact]
+        public void DefaultsApplyAndAnUnknownOptionFails()
+        {
+            var options = new CommandLineOptions();
+            Assert.True(CommandLine.Parser.Default.ParseArguments(new[] { "/opt/Installer.exe" }, options));
+            Assert.Equal("false", options.UploadsAllowed);
+            Assert.False(options.Silent);
+
+            Assert.False(CommandLine.Parser.Default.ParseArguments(new[] { "--silent", "--no-such-option" }, new CommandLineOptions()));
+            Assert.False(CommandLine.Parser.Default.ParseArguments(new[] { "--factory" }, new CommandLineOptions()));
+        }
+    }
+
+    public class PayloadTests : InstallerDataTest
+    {
+        [Fact]
+        public void ExtractsTheProductIntoItsVersionFolderAndPassesTheIntegrityCheck()
+        {
+            var installDir = NewTempFolder();
+
+            var (success, outputPath, isCombined) = Payload.ExtractPayload(installDir);
+
+            Assert.True(success);
+            Assert.False(isCombined);
+            Assert.False(Payload.isCombinedInstaller());
+            Assert.Equal(Path.Combine(installDir, "8.2.7345.650"), outputPath);
+            Assert.True(File.Exists(Path.Combine(outputPath, "README.txt")));
+            Assert.True(IntegrityCheck.ActionIntegrityCheck(outputPath));
+
+            File.AppendAllText(Path.Combine(outputPath, "README.txt"), "changed");
+            Assert.False(IntegrityCheck.ActionIntegrityCheck(outputPath));
+            File.Delete(Path.Combine(outputPath, "README.txt"));
+            Assert.False(IntegrityCheck.ActionIntegrityCheck(outputPath));
+            Directory.Delete(installDir, true);
+        }
+    }
+
+    public class PreInstallActionTests : InstallerDataTest
+    {
+        [Fact]
+        public void CopiesThePreviousBuildsDatabasesWithoutOverwriting()
+        {
+            Directory.CreateDirectory(Path.Combine(PreviousBuildFolder, "datastore"));
+            File.WriteAllText(Path.Combine(PreviousBuildFolder, "datastore", "event.db"), "old events");
+            File.WriteAllText(Path.Combine(PreviousBuildFolder, "datastore", "appstate.db"), "old appstate");
+            File.WriteAllText(Path.Combine(PreviousBuildFolder, "rac.db"), "old rac");
+            Directory.CreateDirectory(Path.Combine(Directories.ProgramDataFolder, "datastore"));
+            File.WriteAllText(AppstateDb, "current appstate");
+
+            Assert.True(CopyDBs.CopyDataBases("unused"));
+
+            Assert.Equal("old events", File.ReadAllText(Path.Combine(Directories.ProgramDataFolder, "datastore", "event.db")));
+            Assert.Equal("current appstate", File.ReadAllText(AppstateDb));
+            Assert.Equal("old rac", File.ReadAllText(Path.Combine(Directories.ProgramDataFolder, "rac.db")));
+        }
+
+        [Fact]
+        public void DiskSpaceCheckAcceptsAnInstallPathAndRejectsABareRoot()
+        {
+            Assert.True(checkDiskSpace.CheckDiskSpace(Path.Combine(Path.GetTempPath(), "Product")));
+            Assert.False(checkDiskSpace.CheckDiskSpace(Path.GetPathRoot(Path.GetTempPath())));
+        }
+    }
+
+    public class RegistryActionTests : IDisposable
+    {
+        private const string UninstallKey = @"Software\Microsoft\Windows\CurrentVersion\Uninstall\PelviMex Toolbox";
+        private const string InstalledKey = @"Software\PelviMex\Installed\PelviMex Toolbox";
+
+        public void Dispose()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(UninstallKey, false);
+            Registry.LocalMachine.DeleteSubKeyTree(InstalledKey, false);
+            Registry.ClassesRoot.DeleteSubKeyTree("pelvimex", false);
+        }
+
+        [Fact]
+        public void WritesTheUninstallEntryWithValuesExpandedAndSanitized()
+        {
+            var installDir = Path.Combine(Path.GetTempPath(), "Toolbox-" + Guid.NewGuid());
+            Directory.CreateDirectory(installDir);
+            File.WriteAllBytes(Path.Combine(installDir, "Toolbox.exe"), new byte[4096]);
+
+            Assert.True(RegistryUninstall.ActionRegistryUninstall(installDir));
+
+            using (var key = Registry.LocalMachine.OpenSubKey(UninstallKey))
+            {
+                Assert.Equal(installDir, key.GetValue("InstallLocation"));
+                Assert.Equal(installDir + Path.DirectorySeparatorChar + "Uninstaller.exe", key.GetValue("UninstallString"));
+                Assert.Equal("8.2.7345.650", key.GetValue("DisplayVersion"));
+                Assert.Equal("http://www.pelvimex.com", key.GetValue("URLInfoAbout"));
+                Assert.Equal(4, key.GetValue("EstimatedSize"));
+                Assert.Equal(1, key.GetValue("NoModify"));
+            }
+            Directory.Delete(installDir, true);
+        }
+
+        [Fact]
+        public void WritesTheInstalledEntryAndTheUrlProtocol()
+        {
+            Assert.True(RegistryInstalled.ActionRegistryInstalled("/opt/PelviMex/Toolbox"));
+            Assert.True(RegisteryToolboxRemoteProtocol.ActionRegistryToolboxRemoteProtocol("/opt/PelviMex/Toolbox"));
+
+            using (var installed = Registry.LocalMachine.OpenSubKey(InstalledKey))
+            using (var protocol = Registry.ClassesRoot.OpenSubKey("pelvimex"))
+            using (var command = Registry.ClassesRoot.OpenSubKey(@"pelvimex\shell\open\command"))
+            {
+                Assert.Equal("/opt/PelviMex/Toolbox", installed.GetValue("InstallLocation"));
+                Assert.Equal("URL:PelviMex Toolbox", protocol.GetValue(""));
+                Assert.Equal("", protocol.GetValue("URL Protocol"));
+                Assert.Equal("/opt/PelviMex/Toolbox\\Toolbox.exe %1", command.GetValue(""));
+            }
+        }
+    }
+
+    public class AppstateTests : InstallerDataTest
+    {
+        private static readonly string OutputDir = Path.GetDirectoryName(typeof(AppstateTests).Assembly.Location);
+
+        private static int RunSetUploadDownloadOptions(string switches)
+        {
+            var arguments = $"\"{Path.Combine(OutputDir, "ActionRunner.exe")}\" \"{Path.Combine(OutputDir, "Installer.exe")}\" "
+                + "Installer.PostAction.SetUploadDownloadOptions ActionSetUploadDownloadOptions /opt/PelviMex/Toolbox " + switches;
+            using (var process = Process.Start(new ProcessStartInfo("mono", arguments) { UseShellExecute = false }))
+            {
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void SwitchesAreWrittenAndARunWithoutThemKeepsThem()
+        {
+            Assert.Equal(0, RunSetUploadDownloadOptions("--download=false --runinbackground=false --enablesystemtray=false "
+                + "--scheduledscanfrequency=weekly --scheduledscanday=2 --scheduledscantime=17:00 --factory=1"));
+
+            Assert.Equal("false", SQLiteUtils.GetAppstateValue(AppstateDb, "settings.automatic.updates"));
+            Assert.Equal("false", SQLiteUtils.GetAppstateValue(AppstateDb, "settings.allow.background.run"));
+            Assert.Equal("weekly", SQLiteUtils.GetAppstateValue(AppstateDb, "scheduled.scan.frequency"));
+            Assert.Equal("monday", SQLiteUtils.GetAppstateValue(AppstateDb, "scheduled.scan.dayofweek"));
+            Assert.Equal("PM05", SQLiteUtils.GetAppstateValue(AppstateDb, "scheduled.scan.timeofday"));
+            Assert.Equal("true", SQLiteUtils.GetAppstateValue(AppstateDb, "factory.install"));
+            Assert.False(FactoryHelper.shouldCreateSystemTrayTask());
+            Assert.False(ServiceUtils.ShouldServiceAutoStart());
+
+            Assert.Equal(0, RunSetUploadDownloadOptions(""));
+
+            Assert.Equal("false", SQLiteUtils.GetAppstateValue(AppstateDb, "settings.automatic.updates"));
+            Assert.Equal("weekly", SQLiteUtils.GetAppstateValue(AppstateDb, "scheduled.scan.frequency"));
+            Assert.Equal("PM05", SQLiteUtils.GetAppstateValue(AppstateDb, "scheduled.scan.timeofday"));
+            Assert.Equal("1", SQLiteUtils.GetAppstateValue(AppstateDb, "scheduled.scan.dayofmonth"));
+            Assert.False(FactoryHelper.shouldCreateSystemTrayTask());
+
+            SQLiteUtils.WriteAppstateValue(AppstateDb, "setting.systemtray.enable.override", "true");
+            Assert.True(FactoryHelper.shouldCreateSystemTrayTask());
+        }
+
+        [Fact]
+        public void WithoutStoredValuesTheProductDefaultsApply()
+        {
+            Assert.Null(SQLiteUtils.GetAppstateValue(AppstateDb, "settings.allow.background.run"));
+            Assert.Equal(Constants.Codegen_EnableSystemTray, FactoryHelper.shouldCreateSystemTrayTask());
+            Assert.Equal(Constants.Codegen_RunInBackground, ServiceUtils.ShouldServiceAutoStart());
+        }
+    }
+
+    public class ScheduleRuleTests
+    {
+        [Fact]
+        public void ConvertsTimesAndWeekdays()
+        {
+            Assert.Equal("PM05", FactoryHelper.convertMilitaryToOurTime("17:00"));
+            Assert.Equal("AM12", FactoryHelper.convertMilitaryToOurTime("00:30"));
+            Assert.Equal("PM12", FactoryHelper.convertMilitaryToOurTime("12:00"));
+            Assert.Equal("AM09", FactoryHelper.convertMilitaryToOurTime("9:15"));
+            Assert.Equal("sunday", FactoryHelper.convertStringNumberToWeekDay("1"));
+            Assert.Equal("saturday", FactoryHelper.convertStringNumberToWeekDay("7"));
+            Assert.Equal("", FactoryHelper.convertStringNumberToWeekDay("8"));
+        }
+
+        private static XmlDocument TaskXml(string trigger)
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<Task xmlns=\"http://schemas.microsoft.com/windows/2004/02/mit/task\"><Triggers><CalendarTrigger>"
+                + "<StartBoundary>2024-03-01T14:30:00</StartBoundary>" + trigger + "</CalendarTrigger></Triggers>"
+                + "<Settings><Enabled>false</Enabled></Settings></Task>");
+            return doc;
+        }
+
+        [Fact]
+        public void ReadsWeeklyAndMonthlyTaskSchedules()
+        {
+            var weekly = new ScheduleTaskReader.ScanSchedule();
+            Assert.True(ScheduleTaskReader.PopulateScanScheduleFromXML(TaskXml("<ScheduleByWeek><DaysOfWeek><Tuesday /></DaysOfWeek></ScheduleByWeek>"), ref weekly));
+            Assert.Equal("weekly", weekly.scheduled_scan_frequency);
+            Assert.Equal("tuesday", weekly.scheduled_scan_dayofweek);
+            Assert.Equal("PM02", weekly.scheduled_scan_timeofday);
+            Assert.Equal("false", weekly.scheduled_scan_enabled);
+
+            var monthly = new ScheduleTaskReader.ScanSchedule();
+            Assert.True(ScheduleTaskReader.PopulateScanScheduleFromXML(TaskXml("<ScheduleByMonth><DaysOfMonth><Day>30</Day></DaysOfMonth><Months><January /></Months></ScheduleByMonth>"), ref monthly));
+            Assert.Equal("monthly", monthly.scheduled_scan_frequency);
+            Assert.Equal("28", monthly.scheduled_scan_dayofmonth);
+
+            var noMonths = new ScheduleTaskReader.ScanSchedule();
+            Assert.False(ScheduleTaskReader.PopulateScanScheduleFromXML(TaskXml("<ScheduleByMonth><DaysOfMonth><Day>3</Day></DaysOfMonth></ScheduleByMonth>"), ref noMonths));
+        }
+    }
+
+    public class TelemetryHelperTests : InstallerDataTest
+    {
+        private static string TelemetryDb => Path.Combine(Directories.ProgramDataFolder, "datastore", "telemetry.db");
+
+        [Fact]
+        public void RecordsInstallAndExceptionEventsInTheDataFolder()
+        {
+            TelemetryHelper.initializeTelemetry();
+            TelemetryHelper.setDataUploadEnabled(true);
+            TelemetryHelper.pushTelemetryInstallRecord("run_install", "Gracefully shutdown with exitcode: 0");
+            try { throw new IOException("disk gone"); }
+            catch (Exception e) { TelemetryHelper.pushTelemetryExceptionRecord(e, "Failed to copy".makeOptional()); }
+            TelemetryHelper.shutdownTelemetry();
+            TelemetryHelper.pushTelemetryInstallRecord("after_shutdown", "dropped");
+
+            Assert.Equal("2", TelemetryBindingTests.QueryOne(TelemetryDb, "SELECT count(*) FROM records"));
+            Assert.Equal("Gracefully shutdown with exitcode: 0", TelemetryBindingTests.QueryOne(TelemetryDb, "SELECT description FROM records WHERE event = 'run_install'"));
+            Assert.Equal("disk gone|Failed to copy", TelemetryBindingTests.QueryOne(TelemetryDb, "SELECT message || '|' || details FROM records WHERE record_type = 'exception'"));
+            Assert.Equal("1", TelemetryBindingTests.QueryOne(TelemetryDb, "SELECT value FROM settings WHERE key = 'data_upload_enabled'"));
+        }
+
+        [Fact]
+        public void APushWithoutInitializationRecordsNothing()
+        {
+            TelemetryHelper.pushTelemetryInstallRecord("launched_with_args", "--factory=1");
+            TelemetryHelper.pushTelemetryExceptionRecord(new Exception("not thrown"), optionalString.none());
+            TelemetryHelper.shutdownTelemetry();
+
+            Assert.False(File.Exists(TelemetryDb));
+        }
+    }
+
+    public class SecurityTests
+    {
+        [Fact]
+        public void FindsASymbolicLinkInADirectory()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "secure-" + Guid.NewGuid());
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllText(Path.Combine(folder, "sub", "file.txt"), "x");
+            Assert.Equal(ExitCode.Success, Security.dirContainsReparsePoint(folder));
+
+            Process.Start("ln", $"-s \"{Path.Combine(folder, "sub", "file.txt")}\" \"{Path.Combine(folder, "sub", "link.txt")}\"").WaitForExit();
+            Assert.Equal(ExitCode.ReparseFilePointFound, Security.dirContainsReparsePoint(folder));
+
+            Process.Start("ln", $"-s \"{Path.Combine(folder, "sub")}\" \"{Path.Combine(folder, "dirlink")}\"").WaitForExit();
+            Assert.Equal(ExitCode.ReparseDirPointFound, Security.dirContainsReparsePoint(folder));
+            Directory.Delete(folder, true);
+        }
+    }
+}
