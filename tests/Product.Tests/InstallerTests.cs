@@ -326,3 +326,36 @@ namespace Product.Tests
         }
     }
 }
+
+namespace Product.Tests
+{
+    public class PolyglotterTests
+    {
+        [Fact]
+        public void TheEnglishTableHoldsEveryKeyTheWindowTranslates()
+        {
+            var source = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PolyglotterTests).Assembly.Location),
+                "..", "..", "..", "..", "..", "003_Installer", "src", "Views", "MainWindow.xaml.cs"));
+            var keys = System.Text.RegularExpressions.Regex.Matches(source, "translate\\(\"([^\"]+)\"\\)")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)
+                .Concat(new[] { "installation.page.title", "installation.page.finished" });
+            var english = new Polyglotter("en");
+
+            Assert.Equal("en", english.Language);
+            Assert.Empty(keys.Where(key => english.translate(key) == key));
+            Assert.Contains("{ProductName}", english.translate("welcome.page.text"));
+            Assert.Contains("{Next}", english.translate("welcome.page.text"));
+            Assert.Contains("$Manufacturer", english.translate("attention.page.text3"));
+        }
+
+        [Fact]
+        public void ALanguageWithoutATableFallsBackToEnglish()
+        {
+            var translator = new Polyglotter("xx");
+
+            Assert.Equal("en", translator.Language);
+            Assert.Equal("Next", translator.translate("next.button"));
+            Assert.Equal("no.such.key", translator.translate("no.such.key"));
+        }
+    }
+}
