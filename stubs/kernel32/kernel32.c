@@ -20,6 +20,7 @@ int SetDefaultDllDirectories(unsigned int directoryFlags)
 /* Loads with dlopen; on failure errno holds the cause for Marshal.GetLastWin32Error. */
 void *LoadLibrary(const char *libPath)
 {
+    errno = 0;
     void *handle = dlopen(libPath, RTLD_NOW);
     if (handle == NULL && errno == 0)
     {

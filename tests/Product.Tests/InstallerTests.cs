@@ -181,6 +181,34 @@ namespace Product.Tests
         }
     }
 
+    public class FactoryModeTests : IDisposable
+    {
+        public void Dispose()
+        {
+            using (var localMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            {
+                localMachine.DeleteSubKeyTree(@"SYSTEM\Setup", false);
+            }
+        }
+
+        [Fact]
+        public void OobeFollowsTheWindowsSetupStateAndFactoryTheSwitch()
+        {
+            Assert.False(FactoryHelper.isInOobe());
+            using (var localMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            using (var setup = localMachine.CreateSubKey(@"SYSTEM\Setup"))
+            {
+                setup.SetValue("OOBEInProgress", 0, RegistryValueKind.DWord);
+                Assert.False(FactoryHelper.isInOobe());
+                setup.SetValue("AuditInProgress", 1, RegistryValueKind.DWord);
+            }
+            Assert.True(FactoryHelper.isInOobe());
+
+            Assert.True(FactoryHelper.isFactoryEnvironment(new CommandLineOptions { Factory = "1" }));
+            Assert.False(FactoryHelper.isFactoryEnvironment(new CommandLineOptions { Factory = "true" }));
+        }
+    }
+
     public class AppstateTests : InstallerDataTest
     {
         private static readonly string OutputDir = Path.GetDirectoryName(typeof(AppstateTests).Assembly.Location);
