@@ -7,6 +7,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace DualWrapper
@@ -122,8 +123,8 @@ namespace DualWrapper
                                 return exitCode;
                             }
 
-                            // Hide splash screen, if applicable
-                            if (null != splashScreenForm) { splashScreenForm.Hide(); }
+                            // Let the splash screen hide itself on its own UI thread, if applicable
+                            if (null != splashScreenForm) { splashScreenForm.PayloadStarted.Set(); }
 
                             proc.WaitForExit();
 
@@ -284,7 +285,7 @@ namespace DualWrapper
 
             Form splashScreenForm = null;
 
-            // No splash is shown on Windows 7; the worker then receives null and skips the hide.
+            // No splash is shown on Windows 7; the worker then receives null and signals nothing.
             if (!isWin7())
             {
                 splashScreenForm = new Form1();
@@ -320,8 +321,8 @@ namespace DualWrapper
             else if (splashScreenForm != null)
             {
                 Log("Showing splashscreen");
-                // ShowDialog blocks here until the form is hidden, which happens once the
-                // installer process has started.
+                // ShowDialog blocks here until the form hides itself on this thread, once it is
+                // shown and the installer process has started, whichever comes last.
                 splashScreenForm.ShowDialog();
             }
             else
@@ -348,8 +349,17 @@ namespace DualWrapper
         /// </summary>
         class Form1 : Form
         {
+            /// <summary>
+            /// Set by the worker once the installer process has started.
+            /// </summary>
+            public readonly ManualResetEvent PayloadStarted = new ManualResetEvent(false);
+
             public Form1()
             {
+                // Once shown, the splash waits for the payload to start and then hides itself on
+                // its own UI thread, which ends ShowDialog.
+                this.Shown += async (s, e) => { await Task.Run(() => PayloadStarted.WaitOne()); this.Hide(); };
+
                 this.StartPosition = FormStartPosition.CenterScreen;
                 // With no control box the user cannot close the splash; it goes away only when it
                 // is hidden.

@@ -23,9 +23,11 @@ namespace Product.Tests
             startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath;
             using (var process = Process.Start(startInfo))
             {
-                var errors = process.StandardError.ReadToEnd();
-                Assert.True(process.WaitForExit(120000), "the launcher did not exit");
-                return (process.ExitCode, tempDir, File.Exists(recordPath) ? File.ReadAllText(recordPath) : null, errors);
+                var errors = process.StandardError.ReadToEndAsync();
+                var exited = process.WaitForExit(120000);
+                if (!exited) process.Kill();
+                Assert.True(exited, "the launcher did not exit");
+                return (process.ExitCode, tempDir, File.Exists(recordPath) ? File.ReadAllText(recordPath) : null, errors.Result);
             }
         }
 
@@ -40,6 +42,18 @@ namespace Product.Tests
             Assert.Contains("--silent --exit=0 --lang=de", record);
             Assert.Contains("DualWrapper.exe", record);
             Assert.Empty(RunFolders(tempDir));
+        }
+
+        [Fact]
+        public void ThePlainStartShowsTheSplashAndEndsWithThePayloadsExitCode()
+        {
+            var (exitCode, tempDir, record, errors) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--exit=5");
+
+            Assert.True(exitCode == 5, errors);
+            Assert.NotNull(record);
+            var log = File.ReadAllText(Path.Combine(Assert.Single(RunFolders(tempDir)), "wrapper.log"));
+            Assert.Contains("Showing splashscreen", log);
+            Assert.Contains("Finished and will exit with: 5", log);
         }
 
         [Fact]
