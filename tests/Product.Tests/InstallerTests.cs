@@ -30,6 +30,8 @@ namespace Product.Tests
 
         public void Dispose()
         {
+            // A pooled connection would go on reading a removed appstate.db.
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
             foreach (var folder in new[] { Directories.ProgramDataFolder, PreviousBuildFolder })
             {
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);

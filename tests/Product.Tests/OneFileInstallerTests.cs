@@ -3,20 +3,46 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
+using Installer;
 using Xunit;
 
 namespace Product.Tests
 {
-    public class OneFileInstallerTests
+    public class OneFileInstallerTests : InstallerDataTest
     {
         private static readonly string OutputDir = Path.GetDirectoryName(typeof(OneFileInstallerTests).Assembly.Location);
+
+        /// <summary>
+        /// Runs an action of the lone Installer.exe through ActionRunner beside it, with HOME and the
+        /// working folder (where the empty Start menu folder of Mono leads) set to home.
+        /// </summary>
+        private static void RunAlone(string folder, string home, string action, string argument, string switches = "")
+        {
+            var startInfo = new ProcessStartInfo("mono", $"\"{Path.Combine(folder, "ActionRunner.exe")}\" \"{Path.Combine(folder, "Installer.exe")}\" {action} \"{argument}\" {switches}")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = home,
+                RedirectStandardError = true
+            };
+            startInfo.EnvironmentVariables["HOME"] = home;
+            using (var process = Process.Start(startInfo))
+            {
+                var errors = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, action + ": " + errors);
+            }
+        }
 
         [Fact]
         public void TheInstallerAloneResolvesItsBundledAssembliesFromItsResources()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "alone-" + Guid.NewGuid());
-            var product = Path.Combine(folder, "product");
+            var root = NewTempFolder();
+            var folder = Path.Combine(root, "alone");
+            var product = Path.Combine(root, "product");
+            var home = Path.Combine(root, "home");
+            Directory.CreateDirectory(folder);
             Directory.CreateDirectory(product);
+            Directory.CreateDirectory(home);
             File.Copy(Path.Combine(OutputDir, "Installer.exe"), Path.Combine(folder, "Installer.exe"));
             File.Copy(Path.Combine(OutputDir, "ActionRunner.exe"), Path.Combine(folder, "ActionRunner.exe"));
             File.WriteAllText(Path.Combine(product, "Toolbox.txt"), "product");
@@ -26,22 +52,17 @@ namespace Product.Tests
                 File.WriteAllText(Path.Combine(product, "INTEGRITY"), hash + "  Toolbox.txt\n");
             }
 
-            // The integrity check logs through NLog and records through the telemetry binding,
-            // neither of which is in the folder.
-            var startInfo = new ProcessStartInfo("mono", $"ActionRunner.exe Installer.exe Installer.PostAction.IntegrityCheck ActionIntegrityCheck \"{product}\"")
-            {
-                UseShellExecute = false,
-                WorkingDirectory = folder,
-                RedirectStandardError = true
-            };
-            using (var process = Process.Start(startInfo))
-            {
-                var errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.True(process.ExitCode == 0, errors);
-            }
-            Assert.Equal(new[] { "ActionRunner.exe", "Installer.exe", "product" }, Array.ConvertAll(Directory.GetFileSystemEntries(folder), Path.GetFileName).OrderBy(name => name));
-            Directory.Delete(folder, true);
+            // None of what these load is in the folder: NLog and the telemetry binding (integrity
+            // check), Microsoft.Data.Sqlite with SQLitePCLRaw and System.Memory (appstate), the
+            // shortcut library (shortcuts).
+            RunAlone(folder, home, "Installer.PostAction.IntegrityCheck ActionIntegrityCheck", product);
+            RunAlone(folder, home, "Installer.PostAction.SetUploadDownloadOptions ActionSetUploadDownloadOptions", product, "--download=false");
+            RunAlone(folder, home, "Installer.PostAction.Shortcuts ActionShortcut", product, "--desktopshortcut=true");
+
+            Assert.Equal("false", SQLiteUtils.GetAppstateValue(AppstateDb, "settings.automatic.updates"));
+            Assert.Contains("TargetPath=" + Path.Combine(product, "Toolbox.exe"), File.ReadAllText(Path.Combine(home, "Desktop", "PelviMex Toolbox.lnk")));
+            Assert.Equal(new[] { "ActionRunner.exe", "Installer.exe" }, Array.ConvertAll(Directory.GetFileSystemEntries(folder), Path.GetFileName).OrderBy(name => name));
+            Directory.Delete(root, true);
         }
 
         [Fact]

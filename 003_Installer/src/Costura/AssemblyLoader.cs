@@ -38,10 +38,17 @@ namespace Costura
             assemblyNames.Add("common.sqlite", "costura.common.sqlite.dll.compressed");
             assemblyNames.Add("deltaq", "costura.deltaq.dll.compressed");
             assemblyNames.Add("icsharpcode.sharpziplib", "costura.icsharpcode.sharpziplib.dll.compressed");
+            assemblyNames.Add("interop.iwshruntimelibrary", "costura.interop.iwshruntimelibrary.dll.compressed");
             assemblyNames.Add("libtelemetrydotnetstatic", "costura.libtelemetrydotnetstatic.dll.compressed");
+            assemblyNames.Add("microsoft.data.sqlite", "costura.microsoft.data.sqlite.dll.compressed");
             assemblyNames.Add("microsoft.win32.taskscheduler", "costura.microsoft.win32.taskscheduler.dll.compressed");
             assemblyNames.Add("newtonsoft.json", "costura.newtonsoft.json.dll.compressed");
             assemblyNames.Add("nlog", "costura.nlog.dll.compressed");
+            assemblyNames.Add("sqlitepclraw.batteries_v2", "costura.sqlitepclraw.batteries_v2.dll.compressed");
+            assemblyNames.Add("sqlitepclraw.core", "costura.sqlitepclraw.core.dll.compressed");
+            assemblyNames.Add("sqlitepclraw.provider.sqlite3", "costura.sqlitepclraw.provider.sqlite3.dll.compressed");
+            assemblyNames.Add("system.memory", "costura.system.memory.dll.compressed");
+            assemblyNames.Add("system.runtime.compilerservices.unsafe", "costura.system.runtime.compilerservices.unsafe.dll.compressed");
             assemblyNames.Add("system.valuetuple", "costura.system.valuetuple.dll.compressed");
         }
 
