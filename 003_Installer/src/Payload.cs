@@ -56,7 +56,8 @@ namespace Installer
         }
 
         /// <summary>
-        /// True when every sub-installer exits with 0.
+        /// True when every sub-installer exits with 0. Each is given the combined top-level folder
+        /// (the parent of installDir), below which it installs into a folder of its own.
         /// </summary>
         private static bool runSubInstallers(string installDir)
         {
@@ -74,7 +75,7 @@ namespace Installer
                         stream.CopyTo(file);
                     }
 
-                    var startInfo = new ProcessStartInfo(path, $"--silent --INTERNAL_InvokedByCombinedInstaller \"--installBaseDirectory={installDir}\"")
+                    var startInfo = new ProcessStartInfo(path, $"--silent --INTERNAL_InvokedByCombinedInstaller \"--installBaseDirectory={Path.GetDirectoryName(installDir)}\"")
                     {
                         UseShellExecute = false,
                         WorkingDirectory = tempDir

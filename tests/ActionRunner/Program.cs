@@ -1,9 +1,11 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
 // ActionRunner <assembly> <type> <method> <argument> [switches the action reads ...]
-// Exits with 0 when the action returns true, 1 when it returns false.
+// The method's other parameters take their defaults. Exits with 0 when the action returns true,
+// 1 when it returns false; any other result is written to standard output, with exit code 0.
 static class Program
 {
     static int Main(string[] args)
@@ -14,6 +16,15 @@ static class Program
         RuntimeHelpers.RunModuleConstructor(assembly.ManifestModule.ModuleHandle);
         var method = assembly.GetType(args[1], true)
             .GetMethod(args[2], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
-        return (bool)method.Invoke(null, new object[] { args[3] }) ? 0 : 1;
+        var arguments = method.GetParameters().Select((parameter, i) => i == 0 ? args[3]
+            : parameter.HasDefaultValue ? parameter.DefaultValue
+            : parameter.ParameterType.IsValueType ? Activator.CreateInstance(parameter.ParameterType) : null).ToArray();
+        var result = method.Invoke(null, arguments);
+        if (result is bool success)
+        {
+            return success ? 0 : 1;
+        }
+        Console.WriteLine(result);
+        return 0;
     }
 }

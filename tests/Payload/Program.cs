@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 
-// Records its command line and working folder, then exits with the code that follows "--exit=".
+// Appends its command line and working folder to the record, then exits with the code that follows
+// "--exit=".
 static class Program
 {
     static int Main(string[] args)
     {
-        File.WriteAllText(Environment.GetEnvironmentVariable("PAYLOAD_RECORD"),
-            Environment.CommandLine + "\n" + Environment.CurrentDirectory);
+        File.AppendAllText(Environment.GetEnvironmentVariable("PAYLOAD_RECORD"),
+            Environment.CommandLine + "\n" + Environment.CurrentDirectory + "\n");
         foreach (var arg in args)
         {
             if (arg.StartsWith("--exit="))

@@ -105,6 +105,74 @@ namespace Product.Tests
         }
     }
 
+    public class CombinedInstallerTests
+    {
+        private static readonly string OutputDir = Path.GetDirectoryName(typeof(CombinedInstallerTests).Assembly.Location);
+
+        /// <summary>
+        /// Runs the extraction of the combined build (tests/Payload as both sub-installers) in a
+        /// process of its own, and returns what it returned.
+        /// </summary>
+        private static string ExtractCombined(string installDir, string recordPath)
+        {
+            var configuration = Path.GetFileName(Path.GetDirectoryName(OutputDir));
+            var installer = Path.GetFullPath(Path.Combine(OutputDir, "..", "..", "..", "..", "..", "003_Installer", "bin", configuration, "combined", "net48", "Installer.exe"));
+            var startInfo = new ProcessStartInfo("mono", $"\"{Path.Combine(OutputDir, "ActionRunner.exe")}\" \"{installer}\" Installer.Extract ExtractAndRunActions \"{installDir}\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath;
+            using (var process = Process.Start(startInfo))
+            {
+                var result = process.StandardOutput.ReadToEnd().Trim();
+                process.WaitForExit();
+                return result;
+            }
+        }
+
+        [Fact]
+        public void RunsBothSubInstallersOnTheCombinedTopLevelFolder()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "combined-" + Guid.NewGuid(), "Program Files");
+            var installDir = Path.Combine(root, "PelviMex", "Toolbox");
+            Directory.CreateDirectory(root);
+            var record = Path.Combine(root, "record");
+
+            Assert.Equal($"(Success, {installDir})", ExtractCombined(installDir, record));
+            var arguments = $" --silent --INTERNAL_InvokedByCombinedInstaller \"--installBaseDirectory={Path.Combine(root, "PelviMex")}\"";
+            Assert.Contains("Installer.Resources.Toolbox.installer.exe" + arguments, File.ReadAllText(record));
+            Assert.Contains("Installer.Resources.Updater.installer.exe" + arguments, File.ReadAllText(record));
+
+            // With its record in a missing folder, a sub-installer fails with exit code 1.
+            Assert.Equal($"(FileExtractionFailure, {installDir})", ExtractCombined(installDir, Path.Combine(root, "missing", "record")));
+            Directory.Delete(Path.GetDirectoryName(root), true);
+        }
+    }
+
+    public class DotNetPrerequisiteTests
+    {
+        [Fact]
+        public void TheEmbeddedDotNetInstallerRunsSilentlyWithItsLog()
+        {
+            var programData = Path.Combine(Path.GetTempPath(), "programdata-" + Guid.NewGuid());
+            Directory.CreateDirectory(Path.Combine(programData, "MelvaTo", "Installer", "Resources"));
+            Directory.CreateDirectory(Path.Combine(programData, "MelvaTo", "Installer", "Logs"));
+            Environment.SetEnvironmentVariable("ProgramData", programData);
+            try
+            {
+                Assert.True(DotNetUtils.extractAndLaunchDotNetInstaller(true, out var returnCode));
+                Assert.Equal(0, returnCode);
+                Assert.Contains("/q /norestart", File.ReadAllText(DotNetUtils.getDotnetLogPath()));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ProgramData", null);
+                Directory.Delete(programData, true);
+            }
+        }
+    }
+
     public class PreInstallActionTests : InstallerDataTest
     {
         [Fact]
@@ -376,6 +444,17 @@ namespace Product.Tests
             Assert.Contains("{ProductName}", english.translate("welcome.page.text"));
             Assert.Contains("{Next}", english.translate("welcome.page.text"));
             Assert.Contains("$Manufacturer", english.translate("attention.page.text3"));
+        }
+
+        [Fact]
+        public void TheEnglishTextsHoldThePlaceholdersTheWindowFills()
+        {
+            var english = new Polyglotter("en");
+
+            Assert.Contains("$InstalledAppName", english.translate("attention.page.text3"));
+            Assert.Contains("{Version}", english.translate("existing.page.dotnet.version.text"));
+            Assert.Contains("{Version}", english.translate("existing.page.dotnet.continue.text"));
+            Assert.Contains("run this installer again", english.translate("existing.page.dotnet.relaunch.text"));
         }
 
         [Fact]
