@@ -31,10 +31,7 @@ static wchar16 *wdup(const wchar16 *s)
 /* ---- Common module ---- */
 
 typedef struct { int present; wchar16 *value; } OptionalString;
-typedef struct { int present; int value; } OptionalBool;
 typedef struct { size_t count; wchar16 **items; } StringVector;
-
-void CSharp_Common_DeleteArrayMemory(void *array) { free(array); }
 
 OptionalString *CSharp_Common_optionalString_makeOptional(const wchar16 *value)
 {
@@ -46,25 +43,12 @@ OptionalString *CSharp_Common_optionalString_makeOptional(const wchar16 *value)
 
 OptionalString *CSharp_Common_optionalString_none(void) { return calloc(1, sizeof(OptionalString)); }
 
-int CSharp_Common_optionalString_isPresent(OptionalString *o) { return o != NULL && o->present; }
-
-wchar16 *CSharp_Common_optionalString_get(OptionalString *o)
-{
-    return (o != NULL && o->present) ? wdup(o->value) : NULL;
-}
-
 void CSharp_Common_delete_optionalString(OptionalString *o)
 {
     if (o == NULL) return;
     free(o->value);
     free(o);
 }
-
-int CSharp_Common_optionalBool_isPresent(OptionalBool *o) { return o != NULL && o->present; }
-
-int CSharp_Common_optionalBool_get(OptionalBool *o) { return o != NULL && o->value; }
-
-void CSharp_Common_delete_optionalBool(OptionalBool *o) { free(o); }
 
 StringVector *CSharp_Common_new_String_Vector(void) { return calloc(1, sizeof(StringVector)); }
 
@@ -133,22 +117,6 @@ Store *CSharp_Telemetry_SQLiteDatabaseAndRecordBufferProvider_create__SWIG_0(con
     store->db = db;
     store->refs = 1;
     return store;
-}
-
-OptionalBool *CSharp_Telemetry_SQLiteDatabaseAndRecordBufferProvider_dataUploadEnabled(Store *store)
-{
-    OptionalBool *result = calloc(1, sizeof *result);
-    sqlite3_stmt *stmt;
-    if (store != NULL && sqlite3_prepare_v2(store->db, "SELECT value FROM settings WHERE key = 'data_upload_enabled'", -1, &stmt, NULL) == SQLITE_OK)
-    {
-        if (sqlite3_step(stmt) == SQLITE_ROW && sqlite3_column_type(stmt, 0) != SQLITE_NULL)
-        {
-            result->present = 1;
-            result->value = sqlite3_column_int(stmt, 0) != 0;
-        }
-        sqlite3_finalize(stmt);
-    }
-    return result;
 }
 
 int CSharp_Telemetry_SQLiteDatabaseAndRecordBufferProvider_setDataUploadEnabled(Store *store, int dataUploadEnabled)

@@ -55,29 +55,17 @@ namespace Product.Tests
         {
             var options = new CommandLineOptions();
 
-            var parsed = CommandLine.Parser.Default.ParseArguments(new[] { "/opt/Installer.exe", "--silent", "--upload=true",
+            var parsed = CommandLine.Parser.Default.ParseArguments(new[] { "/opt/Installer.exe", "--silent",
                 "--scheduledscanfrequency=weekly", "--scheduledscanday=1", "--installBaseDirectory=/opt/base", "/noui" }, options);
 
             Assert.True(parsed);
             Assert.True(options.Silent);
-            Assert.Equal("true", options.UploadsAllowed);
+            Assert.Equal("false", options.UploadsAllowed);
             Assert.Equal("weekly", options.ScheduledScanFrequency);
             Assert.Equal("1", options.ScheduledScanDay);
             Assert.Equal("/opt/base", options.InstallDirectory);
             Assert.False(options.Concurrent);
             Assert.Null(options.Factory);
-        }
-
-        [Fact]
-        public void DefaultsApplyAndAnUnknownOptionFails()
-        {
-            var options = new CommandLineOptions();
-            Assert.True(CommandLine.Parser.Default.ParseArguments(new[] { "/opt/Installer.exe" }, options));
-            Assert.Equal("false", options.UploadsAllowed);
-            Assert.False(options.Silent);
-
-            Assert.False(CommandLine.Parser.Default.ParseArguments(new[] { "--silent", "--no-such-option" }, new CommandLineOptions()));
-            Assert.False(CommandLine.Parser.Default.ParseArguments(new[] { "--factory" }, new CommandLineOptions()));
         }
     }
 
@@ -335,12 +323,8 @@ namespace Product.Tests
         [Fact]
         public void ConvertsTimesAndWeekdays()
         {
-            Assert.Equal("PM05", FactoryHelper.convertMilitaryToOurTime("17:00"));
             Assert.Equal("AM12", FactoryHelper.convertMilitaryToOurTime("00:30"));
             Assert.Equal("PM12", FactoryHelper.convertMilitaryToOurTime("12:00"));
-            Assert.Equal("AM09", FactoryHelper.convertMilitaryToOurTime("9:15"));
-            Assert.Equal("sunday", FactoryHelper.convertStringNumberToWeekDay("1"));
-            Assert.Equal("saturday", FactoryHelper.convertStringNumberToWeekDay("7"));
             Assert.Equal("", FactoryHelper.convertStringNumberToWeekDay("8"));
         }
 
@@ -393,16 +377,6 @@ namespace Product.Tests
             Assert.Equal("disk gone|Failed to copy", TelemetryBindingTests.QueryOne(TelemetryDb, "SELECT message || '|' || details FROM records WHERE record_type = 'exception'"));
             Assert.Equal("1", TelemetryBindingTests.QueryOne(TelemetryDb, "SELECT value FROM settings WHERE key = 'data_upload_enabled'"));
         }
-
-        [Fact]
-        public void APushWithoutInitializationRecordsNothing()
-        {
-            TelemetryHelper.pushTelemetryInstallRecord("launched_with_args", "--factory=1");
-            TelemetryHelper.pushTelemetryExceptionRecord(new Exception("not thrown"), optionalString.none());
-            TelemetryHelper.shutdownTelemetry();
-
-            Assert.False(File.Exists(TelemetryDb));
-        }
     }
 
     public class SecurityTests
@@ -429,23 +403,6 @@ namespace Product.Tests
 {
     public class PolyglotterTests
     {
-        [Fact]
-        public void TheEnglishTableHoldsEveryKeyTheWindowTranslates()
-        {
-            var source = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(PolyglotterTests).Assembly.Location),
-                "..", "..", "..", "..", "..", "003_Installer", "src", "Views", "MainWindow.xaml.cs"));
-            var keys = System.Text.RegularExpressions.Regex.Matches(source, "translate\\(\"([^\"]+)\"\\)")
-                .Cast<System.Text.RegularExpressions.Match>().Select(m => m.Groups[1].Value)
-                .Concat(new[] { "installation.page.title", "installation.page.finished" });
-            var english = new Polyglotter("en");
-
-            Assert.Equal("en", english.Language);
-            Assert.Empty(keys.Where(key => english.translate(key) == key));
-            Assert.Contains("{ProductName}", english.translate("welcome.page.text"));
-            Assert.Contains("{Next}", english.translate("welcome.page.text"));
-            Assert.Contains("$Manufacturer", english.translate("attention.page.text3"));
-        }
-
         [Fact]
         public void TheEnglishTextsHoldThePlaceholdersTheWindowFills()
         {

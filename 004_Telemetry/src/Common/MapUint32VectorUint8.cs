@@ -36,6 +36,7 @@ public class MapUint32VectorUint8 : IDisposable {
       }
     }
   }
+
 }
 
 }

@@ -43,6 +43,7 @@ public class String_Vector : IDisposable {
   public void Add(string x) {
     CommonDotNet.String_Vector_Add(swigCPtr, x);
   }
+
 }
 
 }

@@ -36,6 +36,7 @@ public class VectorUint32 : IDisposable {
       }
     }
   }
+
 }
 
 }

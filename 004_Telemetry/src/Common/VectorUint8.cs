@@ -36,6 +36,7 @@ public class VectorUint8 : IDisposable {
       }
     }
   }
+
 }
 
 }

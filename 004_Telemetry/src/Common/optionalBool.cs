@@ -37,15 +37,6 @@ public class optionalBool : IDisposable {
     }
   }
 
-  public virtual bool get() {
-    bool ret = CommonDotNet.optionalBool_get(swigCPtr);
-    return ret;
-  }
-
-  public virtual bool isPresent() {
-    bool ret = CommonDotNet.optionalBool_isPresent(swigCPtr);
-    return ret;
-  }
 }
 
 }

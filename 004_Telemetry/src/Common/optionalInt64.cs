@@ -36,6 +36,7 @@ public class optionalInt64 : IDisposable {
       }
     }
   }
+
 }
 
 }

@@ -37,19 +37,6 @@ public class optionalString : IDisposable {
     }
   }
 
-  public virtual string get() {
-    // The native side returns a UTF-16 copy that is freed once it is read.
-    IntPtr cPtr = CommonDotNet.optionalString_get(swigCPtr);
-    string ret = Marshal.PtrToStringUni(cPtr);
-    CommonDotNet.DeleteArrayMemory(new HandleRef(null, cPtr));
-    return ret;
-  }
-
-  public virtual bool isPresent() {
-    bool ret = CommonDotNet.optionalString_isPresent(swigCPtr);
-    return ret;
-  }
-
   public static optionalString makeOptional(string v) {
     optionalString ret = new optionalString(CommonDotNet.optionalString_makeOptional(v), true);
     return ret;
@@ -59,6 +46,7 @@ public class optionalString : IDisposable {
     optionalString ret = new optionalString(CommonDotNet.optionalString_none(), true);
     return ret;
   }
+
 }
 
 }

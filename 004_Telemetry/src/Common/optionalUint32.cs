@@ -36,6 +36,7 @@ public class optionalUint32 : IDisposable {
       }
     }
   }
+
 }
 
 }

@@ -36,6 +36,7 @@ public class ApplicationCrash : IDisposable {
       }
     }
   }
+
 }
 
 }

@@ -36,6 +36,7 @@ public class VectorVectorUint8 : IDisposable {
       }
     }
   }
+
 }
 
 }
