@@ -48,6 +48,31 @@ namespace Product.Tests
         }
     }
 
+    /// <summary>
+    /// Runs a static method of an Installer.exe through tests/ActionRunner, in a process of its own.
+    /// </summary>
+    internal static class ActionRunnerProcess
+    {
+        internal static (int exitCode, string output, string errors) Run(string runnerFolder, string installer, string typeAndMethod,
+            string argument, string switches = "", Action<ProcessStartInfo> setUp = null)
+        {
+            var startInfo = new ProcessStartInfo("mono", $"\"{Path.Combine(runnerFolder, "ActionRunner.exe")}\" \"{installer}\" {typeAndMethod} \"{argument}\" {switches}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            setUp?.Invoke(startInfo);
+            using (var process = Process.Start(startInfo))
+            {
+                var errors = process.StandardError.ReadToEndAsync();
+                var output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return (process.ExitCode, output.Trim(), errors.Result);
+            }
+        }
+    }
+
     public class CommandLineTests
     {
         [Fact]
@@ -105,18 +130,8 @@ namespace Product.Tests
         {
             var configuration = Path.GetFileName(Path.GetDirectoryName(OutputDir));
             var installer = Path.GetFullPath(Path.Combine(OutputDir, "..", "..", "..", "..", "..", "003_Installer", "bin", configuration, "combined", "net48", "Installer.exe"));
-            var startInfo = new ProcessStartInfo("mono", $"\"{Path.Combine(OutputDir, "ActionRunner.exe")}\" \"{installer}\" Installer.Extract ExtractAndRunActions \"{installDir}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            };
-            startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath;
-            using (var process = Process.Start(startInfo))
-            {
-                var result = process.StandardOutput.ReadToEnd().Trim();
-                process.WaitForExit();
-                return result;
-            }
+            return ActionRunnerProcess.Run(OutputDir, installer, "Installer.Extract ExtractAndRunActions", installDir, "",
+                startInfo => startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath).output;
         }
 
         [Fact]
@@ -273,13 +288,8 @@ namespace Product.Tests
 
         private static int RunSetUploadDownloadOptions(string switches)
         {
-            var arguments = $"\"{Path.Combine(OutputDir, "ActionRunner.exe")}\" \"{Path.Combine(OutputDir, "Installer.exe")}\" "
-                + "Installer.PostAction.SetUploadDownloadOptions ActionSetUploadDownloadOptions /opt/PelviMex/Toolbox " + switches;
-            using (var process = Process.Start(new ProcessStartInfo("mono", arguments) { UseShellExecute = false }))
-            {
-                process.WaitForExit();
-                return process.ExitCode;
-            }
+            return ActionRunnerProcess.Run(OutputDir, Path.Combine(OutputDir, "Installer.exe"),
+                "Installer.PostAction.SetUploadDownloadOptions ActionSetUploadDownloadOptions", "/opt/PelviMex/Toolbox", switches).exitCode;
         }
 
         [Fact]

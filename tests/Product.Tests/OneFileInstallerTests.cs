@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -18,19 +17,12 @@ namespace Product.Tests
         /// </summary>
         private static void RunAlone(string folder, string home, string action, string argument, string switches = "")
         {
-            var startInfo = new ProcessStartInfo("mono", $"\"{Path.Combine(folder, "ActionRunner.exe")}\" \"{Path.Combine(folder, "Installer.exe")}\" {action} \"{argument}\" {switches}")
+            var (exitCode, _, errors) = ActionRunnerProcess.Run(folder, Path.Combine(folder, "Installer.exe"), action, argument, switches, startInfo =>
             {
-                UseShellExecute = false,
-                WorkingDirectory = home,
-                RedirectStandardError = true
-            };
-            startInfo.EnvironmentVariables["HOME"] = home;
-            using (var process = Process.Start(startInfo))
-            {
-                var errors = process.StandardError.ReadToEnd();
-                process.WaitForExit();
-                Assert.True(process.ExitCode == 0, action + ": " + errors);
-            }
+                startInfo.WorkingDirectory = home;
+                startInfo.EnvironmentVariables["HOME"] = home;
+            });
+            Assert.True(exitCode == 0, action + ": " + errors);
         }
 
         [Fact]
