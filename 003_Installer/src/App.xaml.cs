@@ -201,7 +201,7 @@ namespace Installer
             {
                 Logging.configureLogging(LogLevel.Info);
                 Logging.Log.Error($"Issue securing MelvaTo: {securedMelvaToDirExitCode}");
-                Shutdown((int)ExitCode.Success);
+                Shutdown((int)securedMelvaToDirExitCode);
                 return;
             }
 

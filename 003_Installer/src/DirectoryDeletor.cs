@@ -84,7 +84,8 @@ namespace Installer
             // It appears that the rename operation fails if the directory is in use, no
             // errors are returned. After this the directory will not be found when enumerating
             // directories.
-            var tempPath = Path.Combine(Path.GetTempPath(), "MelvaTo", Path.GetTempFileName());
+            var tempPath = Path.Combine(Path.GetTempPath(), "MelvaTo", Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.GetDirectoryName(tempPath));
             Log.Info($"Directory '{path}' will be renamed to '{tempPath}' and marked for deletion on reboot.");
 
             // Rename folder

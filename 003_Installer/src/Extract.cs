@@ -76,7 +76,7 @@ namespace Installer
         private static System.Threading.Timer progressChecker;
         /// <summary>
         /// Runs on a thread-pool timer every 500 ms. It nudges the bar by 1% only once 3.5 s have
-        /// passed with no report.
+        /// passed with no report. Nudges stop at 99%, so the final 100% report always shows.
         /// </summary>
         private static void ProgressBarCheck(object state)
         {
@@ -90,7 +90,7 @@ namespace Installer
 
             // Don't stop the timer, it will be stopped when we transition to InPage
             // as part of the code in UpdateProgBar
-            UpdateProgBar(currentPercent + 1, backgroundWorker, "installation.page.title");
+            UpdateProgBar(Math.Min(currentPercent + 1, 99), backgroundWorker, "installation.page.title");
         }
 
         /// <summary>
@@ -253,16 +253,16 @@ namespace Installer
         private static void fileSystemWatcher_Created(object sender, FileSystemEventArgs e)
         {
             currentFileCount++;
-            // Every filePercentThreshold-th created entry adds 1%.
+            // Every filePercentThreshold-th created entry adds 1%, up to 99%.
             if (currentFileCount % filePercentThreshold == 0)
             {
-                UpdateProgBar(currentPercent + 1, backgroundWorker, "installation.page.title");
+                UpdateProgBar(Math.Min(currentPercent + 1, 99), backgroundWorker, "installation.page.title");
             }
         }
 
         private static void postAction_PostActionCompleted(object sender, EventArgs args)
         {
-            UpdateProgBar(currentPercent + 2, backgroundWorker, "installation.page.title");
+            UpdateProgBar(Math.Min(currentPercent + 2, 99), backgroundWorker, "installation.page.title");
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Installer
 
                 ProcessStartInfo pi = new ProcessStartInfo();
                 pi.CreateNoWindow = true;
-                pi.FileName = @"schtasks.exe";
+                pi.FileName = Path.Combine(Environment.SystemDirectory, "schtasks.exe");
                 pi.Arguments = arguments;
                 pi.RedirectStandardOutput = true;
                 pi.RedirectStandardError = true;

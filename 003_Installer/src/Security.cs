@@ -341,7 +341,7 @@ namespace Installer
 
                     // Check if the directory owner is correct
                     bool isOwner = isDirOwnerCorrect(melvato);
-                    bool isRestricted = IsProgramDataRestricted();
+                    bool isRestricted = IsDirRestricted(melvato);
                     if (isOwner & isRestricted)
                     {
                         // Our checks for permissions on the directory, so we don't need to do anything to it

@@ -21,7 +21,7 @@ namespace Installer
         {
             try
             {
-                var startInfo = new ProcessStartInfo("sc.exe", arguments)
+                var startInfo = new ProcessStartInfo(Path.Combine(Environment.SystemDirectory, "sc.exe"), arguments)
                 {
                     CreateNoWindow = true,
                     UseShellExecute = false,

@@ -240,7 +240,7 @@ namespace Product.Tests
         public void WritesTheInstalledEntryAndTheUrlProtocol()
         {
             Assert.True(RegistryInstalled.ActionRegistryInstalled("/opt/PelviMex/Toolbox"));
-            Assert.True(RegisteryToolboxRemoteProtocol.ActionRegistryToolboxRemoteProtocol("/opt/PelviMex/Toolbox"));
+            Assert.True(RegisteryToolboxRemoteProtocol.ActionRegistryToolboxRemoteProtocol("/opt/Program Files/PelviMex/Toolbox"));
 
             using (var installed = Registry.LocalMachine.OpenSubKey(InstalledKey))
             using (var protocol = Registry.ClassesRoot.OpenSubKey("pelvimex"))
@@ -249,7 +249,7 @@ namespace Product.Tests
                 Assert.Equal("/opt/PelviMex/Toolbox", installed.GetValue("InstallLocation"));
                 Assert.Equal("URL:PelviMex Toolbox", protocol.GetValue(""));
                 Assert.Equal("", protocol.GetValue("URL Protocol"));
-                Assert.Equal("/opt/PelviMex/Toolbox\\Toolbox.exe %1", command.GetValue(""));
+                Assert.Equal("\"/opt/Program Files/PelviMex/Toolbox\\Toolbox.exe\" \"%1\"", command.GetValue(""));
             }
         }
     }
@@ -325,6 +325,58 @@ namespace Product.Tests
             Assert.Null(SQLiteUtils.GetAppstateValue(AppstateDb, "settings.allow.background.run"));
             Assert.Equal(Constants.Codegen_EnableSystemTray, FactoryHelper.shouldCreateSystemTrayTask());
             Assert.Equal(Constants.Codegen_RunInBackground, ServiceUtils.ShouldServiceAutoStart());
+        }
+    }
+
+    public class RemoveOldDirsTests : InstallerDataTest
+    {
+        [Fact]
+        public void KeepsThePreviousBuildFolderAndMovesAnUndeletableOlderOneAside()
+        {
+            var older = Path.Combine(MelvaTo, BuildIds.Previous[1].ToString());
+            Directory.CreateDirectory(Path.Combine(PreviousBuildFolder, "datastore"));
+            Directory.CreateDirectory(older);
+            File.WriteAllText(Path.Combine(older, "locked.txt"), "x");
+            Process.Start("chattr", $"+i \"{Path.Combine(older, "locked.txt")}\"").WaitForExit();
+            try
+            {
+                Assert.True(RemoveOldDirs.ActionRemoveOldDirs(NewTempFolder()));
+
+                Assert.True(Directory.Exists(PreviousBuildFolder));
+                Assert.False(Directory.Exists(older));
+            }
+            finally
+            {
+                foreach (var folder in new[] { older, Path.Combine(Path.GetTempPath(), "MelvaTo") }.Where(Directory.Exists))
+                {
+                    Process.Start("chattr", $"-R -i \"{folder}\"").WaitForExit();
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+    }
+
+    public class DailySyncScheduleTests : InstallerDataTest
+    {
+        [Fact]
+        public void TheGeneratedStartIsStoredInTheGregorianCalendarWhateverTheCulture()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(AppstateDb));
+            SQLiteUtils.CreateNewAppstateDb(AppstateDb);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+            try
+            {
+                ScheduledTasks.setupDailySyncScheduledTask(NewTempFolder(), AppstateDb, true, new Microsoft.Win32.TaskScheduler.ExecAction[0]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var start = DateTime.ParseExact(SQLiteUtils.GetAppstateValue(AppstateDb, "tapi.daily.sync"), "yyyy-MM-ddTHH:mm:ssZ",
+                System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal);
+            Assert.InRange(start, DateTime.UtcNow, DateTime.UtcNow.AddDays(2));
         }
     }
 

@@ -34,9 +34,10 @@ namespace Installer.PostAction
 
                     using (var command = Registry.ClassesRoot.CreateSubKey(@"pelvimex\shell\open\command"))
                     {
-                        // Windows substitutes the full pelvimex: URL for %1. CreateSubKey creates
-                        // the intermediate shell and open keys.
-                        command.SetValue(String.Empty, installDirectory + "\\Toolbox.exe %1");
+                        // Windows substitutes the full pelvimex: URL for %1. Both are quoted, so
+                        // spaces in either stay inside one argument. CreateSubKey creates the
+                        // intermediate shell and open keys.
+                        command.SetValue(String.Empty, "\"" + installDirectory + "\\Toolbox.exe\" \"%1\"");
                     }
 
                     Log.Info("Toolbox Remote protocol registry updated successfully");

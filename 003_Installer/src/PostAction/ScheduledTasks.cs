@@ -253,7 +253,7 @@ namespace Installer.PostAction
                   // DateTimeOffset formats the string in a way that TryParseExact can't parse
                   // e.g. "2/23/2017 4:59:53 PM +00:00" vs. "2017-02-23 11:59:52 PM +00:00"
                   // We want to always carry around UTC times, so when we write this we should have a Z to indicate there is 0 offset from UTC.
-                  var randomizedMinutesFromNineAmNextDayStr = randomizedStartTime.ToString("yyyy-MM-ddTHH:mm:ssZ");
+                  var randomizedMinutesFromNineAmNextDayStr = randomizedStartTime.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.DateTimeFormatInfo.InvariantInfo);
                   Log.Info("ActionScheduledTask - setupDailySyncScheduledTask - Writing generated time for " + dailySyncKey + " to appstate: " + randomizedMinutesFromNineAmNextDayStr);
                   SQLiteUtils.WriteAppstateValue(appstateDbFile, dailySyncKey, randomizedMinutesFromNineAmNextDayStr);
               }
@@ -503,6 +503,7 @@ namespace Installer.PostAction
             catch (Exception ex)
             {
                 Log.Error(ex, "ActionScheduledTask - Failed to setup Windows scheduled task");
+                return false;
             }
 
             return true;

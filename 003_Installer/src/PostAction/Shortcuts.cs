@@ -64,7 +64,7 @@ namespace Installer.PostAction
 
                 ProcessInfo = new ProcessStartInfo();
                 ProcessInfo.CreateNoWindow = true;
-                ProcessInfo.FileName = "ie4uinit.exe";
+                ProcessInfo.FileName = Path.Combine(Environment.SystemDirectory, "ie4uinit.exe");
                 ProcessInfo.Arguments = "-ClearIconCache";
                 ProcessInfo.UseShellExecute = false;
                 ProcessInfo.WorkingDirectory = Environment.SystemDirectory;

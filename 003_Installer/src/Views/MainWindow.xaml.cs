@@ -598,6 +598,7 @@ namespace Installer.Views
                         string msg = "General failure from RunWorkerCompletedEventHandler when running installation worker";
                         Log.Error(ex, msg);
                         TelemetryHelper.pushTelemetryExceptionRecord(ex, optionalString.makeOptional(msg));
+                        _exitCode = (int)ExitCode.FileExtractionFailure;
                         showFinishPage(ExitCode.FileExtractionFailure);
                     }
                 };
@@ -847,9 +848,9 @@ namespace Installer.Views
                 if (string.IsNullOrEmpty(_userChosenInstallDir))
                     _userChosenInstallDir = ProgramFilesRootForMessageBox;
 
-                // This path is built from _userChosenInstallDir, not from pathTextBox.Text. Text
-                // typed into the box does not change which directory is created or secured here.
-                combinedDir = Path.Combine(_userChosenInstallDir, Constants.Codegen_Payload_CombinedTopLevelDirectory);
+                // The install directory in the text box is the one created and secured here,
+                // whether it was browsed, typed or given on the command line.
+                combinedDir = pathTextBox.Text;
 
                 //
                 // Letting you install inside ProgramFiles doesn't require securing
