@@ -182,7 +182,11 @@ namespace DualWrapper
 
                 var has64bitOnly = string.IsNullOrEmpty(x86ResourceName) && !string.IsNullOrEmpty(x64ResourceName);
                 var has32bitOnly = !string.IsNullOrEmpty(x86ResourceName) && string.IsNullOrEmpty(x64ResourceName);
+                // The command line begins with this program's own path, quoted or not; only the
+                // arguments after it are passed on, as they were written.
                 var commandLine = Environment.CommandLine;
+                var programPathEnd = commandLine.StartsWith("\"") ? commandLine.IndexOf('"', 1) + 1 : commandLine.IndexOf(' ');
+                commandLine = programPathEnd <= 0 ? "" : commandLine.Substring(programPathEnd).TrimStart();
 
                 // This checks the OS, not the process, so a 32-bit launcher on 64-bit Windows
                 // still picks the x64 payload.
@@ -305,8 +309,10 @@ namespace DualWrapper
                     Log("General failure when running installation worker: " + e);
                 }
 
-                // This runs after the catch, so Main is always released even if the worker throws.
-                // _progExitCode then keeps its default of 1.
+                // This runs after the catch, so Main and the splash are always released, even if the
+                // worker throws or ends before the installer starts. _progExitCode then keeps its
+                // default of 1.
+                (splashScreenForm as Form1)?.PayloadStarted.Set();
                 resetEvent.Set();
             };
 
@@ -322,7 +328,8 @@ namespace DualWrapper
             {
                 Log("Showing splashscreen");
                 // ShowDialog blocks here until the form hides itself on this thread, once it is
-                // shown and the installer process has started, whichever comes last.
+                // shown and the installer process has started (or the worker has ended), whichever
+                // comes last.
                 splashScreenForm.ShowDialog();
             }
             else
@@ -350,14 +357,15 @@ namespace DualWrapper
         class Form1 : Form
         {
             /// <summary>
-            /// Set by the worker once the installer process has started.
+            /// Set by the worker once the installer process has started, or once it ends without
+            /// starting it.
             /// </summary>
             public readonly ManualResetEvent PayloadStarted = new ManualResetEvent(false);
 
             public Form1()
             {
-                // Once shown, the splash waits for the payload to start and then hides itself on
-                // its own UI thread, which ends ShowDialog.
+                // Once shown, the splash waits for the payload to start (or the worker to end) and
+                // then hides itself on its own UI thread, which ends ShowDialog.
                 this.Shown += async (s, e) => { await Task.Run(() => PayloadStarted.WaitOne()); this.Hide(); };
 
                 this.StartPosition = FormStartPosition.CenterScreen;

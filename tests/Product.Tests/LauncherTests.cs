@@ -13,7 +13,8 @@ namespace Product.Tests
         /// Starts the launcher under Mono with its own temp folder; returns its exit code, the folder
         /// and what the payload recorded (null when the payload did not run).
         /// </summary>
-        internal static (int exitCode, string tempDir, string record, string errors) RunLauncher(string launcherPath, string arguments)
+        internal static (int exitCode, string tempDir, string record, string errors) RunLauncher(string launcherPath, string arguments,
+            Action<ProcessStartInfo> setUp = null)
         {
             var tempDir = Path.Combine(Path.GetTempPath(), "launcher-" + Guid.NewGuid());
             Directory.CreateDirectory(tempDir);
@@ -21,6 +22,7 @@ namespace Product.Tests
             var startInfo = new ProcessStartInfo("mono", "\"" + launcherPath + "\" " + arguments) { UseShellExecute = false, RedirectStandardError = true };
             startInfo.EnvironmentVariables["TMPDIR"] = tempDir;
             startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath;
+            setUp?.Invoke(startInfo);
             using (var process = Process.Start(startInfo))
             {
                 var errors = process.StandardError.ReadToEndAsync();
@@ -39,8 +41,7 @@ namespace Product.Tests
             var (exitCode, tempDir, record, errors) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--silent --exit=0 --lang=de");
 
             Assert.True(exitCode == 0, errors);
-            Assert.Contains("--silent --exit=0 --lang=de", record);
-            Assert.Contains("DualWrapper.exe", record);
+            Assert.EndsWith("CombinedInstaller_x64.exe --silent --exit=0 --lang=de", record.Split('\n')[0]);
             Assert.Empty(RunFolders(tempDir));
         }
 
@@ -54,6 +55,16 @@ namespace Product.Tests
             var log = File.ReadAllText(Path.Combine(Assert.Single(RunFolders(tempDir)), "wrapper.log"));
             Assert.Contains("Showing splashscreen", log);
             Assert.Contains("Finished and will exit with: 5", log);
+        }
+
+        [Fact]
+        public void ThePlainStartEndsWhenThePayloadCannotBeWrittenOut()
+        {
+            var (exitCode, _, record, errors) = RunLauncher(Path.Combine(OutputDir, "wrapper", "DualWrapper.exe"), "--exit=0",
+                startInfo => startInfo.EnvironmentVariables["TMPDIR"] = "/dev/null/launcher");
+
+            Assert.True(exitCode == 1, errors);
+            Assert.Null(record);
         }
 
         [Fact]

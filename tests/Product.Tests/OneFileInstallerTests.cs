@@ -69,7 +69,7 @@ namespace Product.Tests
             Assert.True(exitCode != 0, errors);
             var runFolder = Assert.Single(Directory.GetDirectories(tempDir));
             var log = File.ReadAllText(Path.Combine(runFolder, "wrapper.log"));
-            Assert.Contains("Running executable payload: DualWrapper.Payload.x64.exe, with arguments: " + launcher + " --silent", log);
+            Assert.Contains("Running executable payload: DualWrapper.Payload.x64.exe, with arguments: --silent", log);
             Assert.Contains("Executable payload completed with exit code: " + exitCode, log);
             Assert.Contains("Finished and will exit with: " + exitCode, log);
         }
