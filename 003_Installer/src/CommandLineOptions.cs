@@ -171,7 +171,7 @@ namespace Installer
 
                 // --help comes from the [HelpOption] method rather than an [Option] property, so
                 // the reflection scan never finds it and it is added by hand.
-                sb.AppendFormat($"-- help \r\nShow a help dialog.\r\nE.g --help");
+                sb.AppendFormat($"--help \r\nShow a help dialog.\r\nE.g --help");
 
                 return sb.ToString();
             }

@@ -198,13 +198,15 @@ namespace Installer
                     }
                     Log.Error("There was an error {0} payload", extractionAttemptDescription);
                     TelemetryHelper.pushTelemetryInstallRecord("failure_extract_payload", "General failure");
+                    fileSystemWatcher?.Dispose();
                     return (ExitCode.FileExtractionFailure, outputPath);
                 }
 
                 if (fileSystemWatcher != null)
                 {
-                    // Detached so later file activity no longer moves the bar.
+                    // Detached and released so later file activity no longer moves the bar.
                     fileSystemWatcher.Created -= fileSystemWatcher_Created;
+                    fileSystemWatcher.Dispose();
                 }
 
                 Log.Info("Payload extraction successful");
@@ -219,6 +221,7 @@ namespace Installer
                     {
                         Log.Error("One or more post install actions failed");
                         TelemetryHelper.pushTelemetryInstallRecord("failure_post_install_action", "Post install action failed");
+                        PostAction.PostAction.PostActionCompleted -= postAction_PostActionCompleted;
                         return (ExitCode.PostActionFailure, outputPath);
                     }
                     PostAction.PostAction.PostActionCompleted -= postAction_PostActionCompleted;

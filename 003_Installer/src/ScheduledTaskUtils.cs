@@ -45,7 +45,7 @@ namespace Installer
                 pi.UseShellExecute = false;
                 pi.WorkingDirectory = Environment.SystemDirectory;
 
-                Process process = new Process { StartInfo = pi };
+                using Process process = new Process { StartInfo = pi };
                 // Output lines are appended with no separator, so stdOut holds all lines joined
                 // without newlines between them.
                 process.OutputDataReceived += (sender, args) => outputBuilder.Append(args.Data);

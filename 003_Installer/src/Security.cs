@@ -412,7 +412,7 @@ namespace Installer
                         if (
                             !String.IsNullOrWhiteSpace(procPath) &&
                             (procId != -1) &&
-                            procPath.StartsWith( oldBuildDirPath, StringComparison.OrdinalIgnoreCase )
+                            procPath.StartsWith( oldBuildDirPath.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase )
                         )
                         {
                             try
@@ -436,6 +436,10 @@ namespace Installer
                     catch
                     {
                         // dont fail
+                    }
+                    finally
+                    {
+                        procList.Dispose();
                     }
                 }
             }

@@ -31,10 +31,9 @@ namespace Installer.PostAction
         {
             try
             {
-                return Directory.EnumerateFiles(installDirectory, "*", SearchOption.AllDirectories)
+                return (Int32)(Directory.EnumerateFiles(installDirectory, "*", SearchOption.AllDirectories)
                     .Select(filename => new FileInfo(filename).Length)
-                    .Select(length => (Int32)length)
-                    .Aggregate((curr, next) => curr + next) / 1024;
+                    .Aggregate((curr, next) => curr + next) / 1024);
             }
             catch (Exception ex)
             {

@@ -44,7 +44,8 @@ namespace Installer.PostAction
             path = path.Replace("\\", "");
             var pathBytes = Encoding.ASCII.GetBytes(path);
 
-            var hash = BitConverter.ToString(SHA256.Create().ComputeHash(pathBytes));
+            using var sha256 = SHA256.Create();
+            var hash = BitConverter.ToString(sha256.ComputeHash(pathBytes));
             hash = hash.Replace("-", "");
             return hash;
         }

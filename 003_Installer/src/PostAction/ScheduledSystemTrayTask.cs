@@ -52,6 +52,7 @@ namespace Installer.PostAction
             catch (Exception ex)
             {
                 Log.Error(ex, "Failed to setup scheduled task");
+                return false;
             }
             return true;
         }

@@ -23,7 +23,7 @@ namespace Installer.PostAction
             // "C:\Program Files\App" hashes as "c:program filesapp". ASCII encoding turns any
             // non-ASCII character into '?'.
             var tmp = System.IO.Path.GetFullPath(pathToDir).ToLowerInvariant().Replace(@"\", "");
-            var sha256 = System.Security.Cryptography.SHA256.Create();
+            using var sha256 = System.Security.Cryptography.SHA256.Create();
             // Yields 64 uppercase hex characters with the dashes stripped; the service name uses
             // only the first 8.
             return BitConverter.ToString(sha256.ComputeHash(System.Text.Encoding.ASCII.GetBytes(tmp))).Replace("-", "");

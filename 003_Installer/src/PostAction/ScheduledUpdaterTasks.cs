@@ -66,6 +66,7 @@ namespace Installer.PostAction
           Log.Info("Toolbox dir is: " + toolboxDirPath);
           Log.Info("Updater dir is: " + updaterDirPath);
           System.Version highestUpdaterVersionDir = null;
+          string highestUpdaterVersionFolder = null;
 
           // We should iterate over all found directories in the Updater dir and run integrity checks, and also run version check
           List<string> updaterDirs = new List<string>(Directory.EnumerateDirectories(updaterDirPath, "*.*", SearchOption.TopDirectoryOnly));
@@ -91,11 +92,13 @@ namespace Installer.PostAction
                 {
                     Log.Info("Saving first found version: " + versionDir);
                     highestUpdaterVersionDir = versionDir;
+                    highestUpdaterVersionFolder = folder;
                 }
                 else if (versionDir > highestUpdaterVersionDir)
                 {
                     Log.Info("Saving newer version: {0} > {1}", versionDir, highestUpdaterVersionDir);
                     highestUpdaterVersionDir = versionDir;
+                    highestUpdaterVersionFolder = folder;
                 }
               }
               catch (Exception ex)
@@ -111,9 +114,9 @@ namespace Installer.PostAction
           }
 
           Log.Info("Highest found Updater version: {0}", highestUpdaterVersionDir);
-          // The path is rebuilt from Version.ToString(), so a folder named "01.2" parses to 1.2
-          // and maps to "Updater\1.2".
-          string pathToHighestVersionExe = System.IO.Path.Combine(System.IO.Path.Combine(updaterDirPath, highestUpdaterVersionDir.ToString()), "UpdaterUI.exe");
+          // The path uses the folder that was checked and parsed, so a folder named "01.2" stays
+          // "Updater\01.2".
+          string pathToHighestVersionExe = System.IO.Path.Combine(highestUpdaterVersionFolder, "UpdaterUI.exe");
           if (File.Exists(pathToHighestVersionExe))
           {
             newestUpdaterUIExePath = pathToHighestVersionExe;

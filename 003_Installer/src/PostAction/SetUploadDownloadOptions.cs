@@ -158,11 +158,11 @@ namespace Installer.PostAction
                     string scheduleFrequency = string.Empty;
                     string scheduledScanFrequencyParamName = "scheduled.scan.frequency";
                     // The frequency text is stored lowercase without checking its value.
-                    // scheduleFrequency keeps the raw switch text and stays empty when the switch
-                    // is absent, which controls the day step below.
+                    // scheduleFrequency keeps the switch text, lowercased, and stays empty when the
+                    // switch is absent, which controls the day step below.
                     if(!string.IsNullOrEmpty(commandLineOptions.ScheduledScanFrequency))
                     {
-                        scheduleFrequency = commandLineOptions.ScheduledScanFrequency;
+                        scheduleFrequency = commandLineOptions.ScheduledScanFrequency.ToLower();
                         Logging.Log.Info("Writing -–scheduledscanfrequency value: " + scheduleFrequency.ToLower());
                         SQLiteUtils.writeAppStateSetting(appstateDb, scheduledScanFrequencyParamName, scheduleFrequency.ToLower(), "");
                     }

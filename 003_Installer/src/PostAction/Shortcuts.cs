@@ -78,6 +78,7 @@ namespace Installer.PostAction
                     Log.Info("ie4uinit returned non-zero: '{0}'", Process.ExitCode);
                 else
                     Log.Info("ie4uinit succeeded");
+                Process.Dispose();
             }
             catch (Exception e)
             {
@@ -163,9 +164,8 @@ namespace Installer.PostAction
                         var newFilePath = Path.Combine(folderPath, Constants.Codegen_Shortcut_Startmenu_File_Name+".lnk");
 
                         // The old pinned name is renamed to the current one so the pin is kept. If
-                        // both files already exist, File.Move throws, the catch returns false, and
-                        // the remaining profiles are not visited.
-                        if (File.Exists(oldFilePath))
+                        // both files already exist, the current one is kept as it is.
+                        if (File.Exists(oldFilePath) && !File.Exists(newFilePath))
                         {
                             Log.Info("Renaming old pinned shortcut that was found at: " + oldFilePath);
                             File.Move(oldFilePath, newFilePath);

@@ -570,7 +570,7 @@ namespace Installer.Views
                         Log.Error(ex, msg);
                         TelemetryHelper.pushTelemetryExceptionRecord(ex, optionalString.makeOptional(msg));
                         e1.Result = ExitCode.FileExtractionFailure;  
-                        showFinishPage(ExitCode.FileExtractionFailure);
+                        Dispatcher.Invoke(() => showFinishPage(ExitCode.FileExtractionFailure));
 
                     }
                 };
