@@ -334,7 +334,7 @@ namespace Product.Tests
         public void KeepsThePreviousBuildFolderAndMovesAnUndeletableOlderOneAside()
         {
             var older = Path.Combine(MelvaTo, BuildIds.Previous[1].ToString());
-            Directory.CreateDirectory(Path.Combine(PreviousBuildFolder, "datastore"));
+            Directory.CreateDirectory(PreviousBuildFolder);
             Directory.CreateDirectory(older);
             File.WriteAllText(Path.Combine(older, "locked.txt"), "x");
             Process.Start("chattr", $"+i \"{Path.Combine(older, "locked.txt")}\"").WaitForExit();
