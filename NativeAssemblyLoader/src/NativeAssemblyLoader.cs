@@ -20,7 +20,6 @@ namespace Native.Assembly.Loader
                 // This works only because the LoadLibrary import sets SetLastError = true, and it
                 // must be read straight after that call before another call replaces it.
                 errorCode = Marshal.GetLastWin32Error();
-                return hModule;
             }
 
             return hModule;
@@ -36,9 +35,9 @@ namespace Native.Assembly.Loader
         {
             // First throws InvalidOperationException when no name contains subString. With several
             // matches, the first listed wins. Contains is case-sensitive.
-            return (from resourece in assembly.GetManifestResourceNames()
-                    where (resourece.Contains(subString))
-                    select resourece).First();
+            return (from resource in assembly.GetManifestResourceNames()
+                    where resource.Contains(subString)
+                    select resource).First();
         }
 
         public void WriteEmbeddedResourceToDisk(System.Reflection.Assembly assembly, string resourceName, string destPath)
