@@ -61,7 +61,7 @@ namespace Product.Tests
         public void TheLauncherRunsItsEmbeddedInstallerAndReturnsItsExitCode()
         {
             var configuration = Path.GetFileName(Path.GetDirectoryName(OutputDir));
-            var launcher = Path.GetFullPath(Path.Combine(OutputDir, "..", "..", "..", "..", "..", "002_DualWrapper", "bin", configuration, "net48", "DualWrapper.exe"));
+            var launcher = Path.GetFullPath(Path.Combine(OutputDir, "..", "..", "..", "..", "..", "DualWrapper", "bin", configuration, "net48", "DualWrapper.exe"));
 
             var (exitCode, tempDir, _, errors) = LauncherTests.RunLauncher(launcher, "--silent");
 
