@@ -63,7 +63,7 @@ namespace DualWrapper
             return RandomTempDirPath;
         }
 
-        private static int runExecutablePayload(Form1 splashScreenForm, string resourceName, string commandLineArguments, string archSuffix)
+        private static int runExecutablePayload(SplashScreen splashScreenForm, string resourceName, string commandLineArguments, string archSuffix)
         {
             // Starts at 1, so every failure before the installer reports its own code is returned
             // as failure.
@@ -159,7 +159,7 @@ namespace DualWrapper
             }
         }
 
-        private static int extractAndRunCombinedInstaller(Form1 splashScreenForm)
+        private static int extractAndRunCombinedInstaller(SplashScreen splashScreenForm)
         {
             string x86ResourceName = "";
             string x64ResourceName = "";
@@ -287,12 +287,12 @@ namespace DualWrapper
                 Log("Win 7 did not work with SetDefaultDllDirectories()");
             }
 
-            Form splashScreenForm = null;
+            SplashScreen splashScreenForm = null;
 
             // No splash is shown on Windows 7; the worker then receives null and signals nothing.
             if (!isWin7())
             {
-                splashScreenForm = new Form1();
+                splashScreenForm = new SplashScreen();
             }
 
             BackgroundWorker backgroundWorker = new BackgroundWorker();
@@ -301,7 +301,7 @@ namespace DualWrapper
             {
                 try
                 {
-                    _progExitCode = extractAndRunCombinedInstaller(splashScreenForm as Form1);
+                    _progExitCode = extractAndRunCombinedInstaller(splashScreenForm);
                     Thread.Sleep(200);
                 }
                 catch (Exception e)
@@ -312,7 +312,7 @@ namespace DualWrapper
                 // This runs after the catch, so Main and the splash are always released, even if the
                 // worker throws or ends before the installer starts. _progExitCode then keeps its
                 // default of 1.
-                (splashScreenForm as Form1)?.PayloadStarted.Set();
+                splashScreenForm?.PayloadStarted.Set();
                 resetEvent.Set();
             };
 
@@ -354,7 +354,7 @@ namespace DualWrapper
         /// Simple splash screen which consumes the splash.png
         /// image in the embedded resources.
         /// </summary>
-        class Form1 : Form
+        class SplashScreen : Form
         {
             /// <summary>
             /// Set by the worker once the installer process has started, or once it ends without
@@ -362,7 +362,7 @@ namespace DualWrapper
             /// </summary>
             public readonly ManualResetEvent PayloadStarted = new ManualResetEvent(false);
 
-            public Form1()
+            public SplashScreen()
             {
                 // Once shown, the splash waits for the payload to start (or the worker to end) and
                 // then hides itself on its own UI thread, which ends ShowDialog.
