@@ -18,7 +18,7 @@ namespace DualWrapper
 
         [DllImport("kernel32", SetLastError = true, CharSet = CharSet.Auto)]
         private static extern bool SetDefaultDllDirectories(uint directoryFlags);
-        private static AutoResetEvent resetEvent = new AutoResetEvent(false);
+        private static AutoResetEvent workerFinished = new AutoResetEvent(false);
 
         /// <summary>
         /// Errors are swallowed so that logging can never stop the install. The folder is created
@@ -313,7 +313,7 @@ namespace DualWrapper
                 // worker throws or ends before the installer starts. _progExitCode then keeps its
                 // default of 1.
                 splashScreenForm?.PayloadStarted.Set();
-                resetEvent.Set();
+                workerFinished.Set();
             };
 
             backgroundWorker.RunWorkerAsync();
@@ -339,7 +339,7 @@ namespace DualWrapper
 
             // In silent mode, or with no splash, Main gets here at once and must wait for the
             // worker to finish.
-            resetEvent.WaitOne();
+            workerFinished.WaitOne();
 
             // On failure the folder and wrapper.log are left in place.
             Log("Finished and will exit with: " + _progExitCode);
