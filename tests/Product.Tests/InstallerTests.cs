@@ -129,7 +129,7 @@ namespace Product.Tests
         private static string ExtractCombined(string installDir, string recordPath)
         {
             var configuration = Path.GetFileName(Path.GetDirectoryName(OutputDir));
-            var installer = Path.GetFullPath(Path.Combine(OutputDir, "..", "..", "..", "..", "..", "003_Installer", "bin", configuration, "combined", "net48", "Installer.exe"));
+            var installer = Path.GetFullPath(Path.Combine(OutputDir, "..", "..", "..", "..", "..", "Installer", "bin", configuration, "combined", "net48", "Installer.exe"));
             return ActionRunnerProcess.Run(OutputDir, installer, "Installer.Extract ExtractAndRunActions", installDir, "",
                 startInfo => startInfo.EnvironmentVariables["PAYLOAD_RECORD"] = recordPath).output;
         }
