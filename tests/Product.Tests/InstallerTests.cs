@@ -240,7 +240,7 @@ namespace Product.Tests
         public void WritesTheInstalledEntryAndTheUrlProtocol()
         {
             Assert.True(RegistryInstalled.ActionRegistryInstalled("/opt/PelviMex/Toolbox"));
-            Assert.True(RegisteryToolboxRemoteProtocol.ActionRegistryToolboxRemoteProtocol("/opt/Program Files/PelviMex/Toolbox"));
+            Assert.True(RegistryToolboxRemoteProtocol.ActionRegistryToolboxRemoteProtocol("/opt/Program Files/PelviMex/Toolbox"));
 
             using (var installed = Registry.LocalMachine.OpenSubKey(InstalledKey))
             using (var protocol = Registry.ClassesRoot.OpenSubKey("pelvimex"))

@@ -4,7 +4,7 @@ namespace Installer.PostAction
     using Microsoft.Win32;
     using NLog;
 
-    static class RegisteryToolboxRemoteProtocol
+    static class RegistryToolboxRemoteProtocol
     {
         private static Logger Log = LogManager.GetCurrentClassLogger();
 
