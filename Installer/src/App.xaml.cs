@@ -140,7 +140,7 @@ namespace Installer
         /// the old install directory.
         /// </summary>
         /// <returns>True of false depending on matching the above criteria.</returns>
-        private bool parentProcessIsAppudpater()
+        private bool parentProcessIsAppUpdater()
         {
             try
             {
@@ -336,7 +336,7 @@ namespace Installer
 
             Logging.Log.Info("Installer successfully parsed commandline arguments: '{0}'", String.Join(" ", arguments));
 
-            var parentIsAppUpdater = parentProcessIsAppudpater();
+            var parentIsAppUpdater = parentProcessIsAppUpdater();
 
             string rawInstallationPath = null;
 
@@ -542,7 +542,7 @@ namespace Installer
                     // unchanged.
                     if (!installationPath.StartsWith(programFilesBasePath, StringComparison.OrdinalIgnoreCase))
                     {
-                        bool securingDirResult = Security.RestrictDirectoryPermisions(installationPath);
+                        bool securingDirResult = Security.RestrictDirectoryPermissions(installationPath);
                         Logging.Log.Info($"Securing old TB7 install directory path outside of ProgramFiles returned:  {securingDirResult}");
                     }
                 }

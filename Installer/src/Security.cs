@@ -104,14 +104,14 @@ namespace Installer
         /// Administrators, then grants built-in Users read and execute, inherited by subfolders and
         /// files. Returns false if the folder is missing or if any step throws.
         /// </summary>
-        public static bool RestrictDirectoryPermisions(string restrictDirPath)
+        public static bool RestrictDirectoryPermissions(string restrictDirPath)
         {
             try
             {
                 // Verify directory exists
                 if (!Directory.Exists(restrictDirPath))
                 {
-                    Log.Info("RestrictDirectoryPermisions can't restrict directory that does not exist: {0}", restrictDirPath);
+                    Log.Info("RestrictDirectoryPermissions can't restrict directory that does not exist: {0}", restrictDirPath);
                     return false;
                 }
 

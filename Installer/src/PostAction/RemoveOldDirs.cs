@@ -50,7 +50,7 @@ namespace Installer.PostAction
             return hash;
         }
 
-        private static List<String> GetBdidDirsAvailibleForDeletion(String installDirectory)
+        private static List<String> GetBdidDirsAvailableForDeletion(String installDirectory)
         {
             List<String> folderPaths = new List<String>();
 
@@ -59,7 +59,7 @@ namespace Installer.PostAction
                 // Without a file version nothing is marked for deletion.
                 if (getAssemblyVersion() == null || getAssemblyVersion() == "")
                 {
-                    Log.Info($"GetBdidDirsAvailibleForDeletion - Could not get assembly version for removing old directories");
+                    Log.Info($"GetBdidDirsAvailableForDeletion - Could not get assembly version for removing old directories");
                     // cannot get file version
                     return folderPaths;
                 }
@@ -73,7 +73,7 @@ namespace Installer.PostAction
                     // in the same form EnumerateDirectories returns.
                     if (foundDir == installDirectory)
                     {
-                        Log.Info($"GetBdidDirsAvailibleForDeletion - Skipping directory removal since directory is new install dir of: {installDirectory}, compared to: {foundDir}");
+                        Log.Info($"GetBdidDirsAvailableForDeletion - Skipping directory removal since directory is new install dir of: {installDirectory}, compared to: {foundDir}");
                         continue;
                     }
 
@@ -85,25 +85,25 @@ namespace Installer.PostAction
                     if (foundService == null) {
                         // safe to add since service does not exist anymore
                         folderPaths.Add(foundDir);
-                        Log.Info($"GetBdidDirsAvailibleForDeletion - Adding, for removal, old install dir since service is missing: {foundDir}");
+                        Log.Info($"GetBdidDirsAvailableForDeletion - Adding, for removal, old install dir since service is missing: {foundDir}");
                     } else if (foundService.Status != ServiceControllerStatus.Running && foundService.Status != ServiceControllerStatus.StartPending && foundService.Status != ServiceControllerStatus.ContinuePending)
                     {
-                        Log.Info($"GetBdidDirsAvailibleForDeletion - Adding, for removal, old install dir that exists but service is not running and is called: {serviceNameFromFoundDir}, status is: {foundService.Status.ToString()}");
+                        Log.Info($"GetBdidDirsAvailableForDeletion - Adding, for removal, old install dir that exists but service is not running and is called: {serviceNameFromFoundDir}, status is: {foundService.Status.ToString()}");
                         folderPaths.Add(foundDir);
 
-                        Log.Info($"GetBdidDirsAvailibleForDeletion - Removing old non-running service called: {serviceNameFromFoundDir}, status is: {foundService.Status.ToString()}");
+                        Log.Info($"GetBdidDirsAvailableForDeletion - Removing old non-running service called: {serviceNameFromFoundDir}, status is: {foundService.Status.ToString()}");
                         ServiceUtils.DeleteService(installDirectory, serviceNameFromFoundDir);
                     } else
                     {
                         // Should not remove anything that is tied to a running service
-                        Log.Info($"GetBdidDirsAvailibleForDeletion - Skipping directory removal of old dir associated with old service still running called: {serviceNameFromFoundDir}, status is: {foundService.Status.ToString()}");
+                        Log.Info($"GetBdidDirsAvailableForDeletion - Skipping directory removal of old dir associated with old service still running called: {serviceNameFromFoundDir}, status is: {foundService.Status.ToString()}");
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                Log.Error(ex, "GetBdidDirsAvailibleForDeletion - Error getting old bdid directories in install directory");
+                Log.Error(ex, "GetBdidDirsAvailableForDeletion - Error getting old bdid directories in install directory");
             }
 
             return folderPaths;
@@ -157,7 +157,7 @@ namespace Installer.PostAction
             // look at sibling directories of the install directory for removal
             try
             {
-                var oldExistingDirs = GetBdidDirsAvailibleForDeletion(installDirectory);
+                var oldExistingDirs = GetBdidDirsAvailableForDeletion(installDirectory);
                 if (oldExistingDirs.Count >= 1)
                 {
                     foreach (var pathToDel in oldExistingDirs)

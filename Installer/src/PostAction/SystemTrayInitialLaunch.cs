@@ -27,7 +27,7 @@ namespace Installer.PostAction
         /// value, or any error reading the database, gives false. Boolean.TryParse ignores case, so
         /// "TRUE" gives true while "1" gives false.
         /// </summary>
-        static bool shouldLaunchSystenTray()
+        static bool shouldLaunchSystemTray()
         {
             try
             {
@@ -41,28 +41,28 @@ namespace Installer.PostAction
 
                 if (settingValue == null || (settingValue != null && String.IsNullOrWhiteSpace(settingValue)))
                 {
-                    Logging.Log.Info("shouldLaunchSystenTray() did not find settings.allow.background.run");
+                    Logging.Log.Info("shouldLaunchSystemTray() did not find settings.allow.background.run");
                     return false;
                 }
                 else
                 {
-                    Logging.Log.Info($"shouldLaunchSystenTray() - Found run in background in appstate has value: {settingValue}");
+                    Logging.Log.Info($"shouldLaunchSystemTray() - Found run in background in appstate has value: {settingValue}");
 
                     if (Boolean.TryParse(settingValue, out shouldLaunch))
                     {
-                        Logging.Log.Info($"shouldLaunchSystenTray() - Run in background parsed from appstate value: {shouldLaunch.ToString().ToLower()}");
+                        Logging.Log.Info($"shouldLaunchSystemTray() - Run in background parsed from appstate value: {shouldLaunch.ToString().ToLower()}");
                         return shouldLaunch;
                     }
                     else
                     {
-                        Logging.Log.Info("shouldLaunchSystenTray() - Could not parse settings.allow.background.run");
+                        Logging.Log.Info("shouldLaunchSystemTray() - Could not parse settings.allow.background.run");
                         return false;
                     }
                 }
             }
             catch (Exception e)
             {
-                Logging.Log.Error(e, "shouldLaunchSystenTray()");
+                Logging.Log.Error(e, "shouldLaunchSystemTray()");
                 return false;
             }
         }
@@ -139,7 +139,7 @@ namespace Installer.PostAction
                         return true;
                     }
 
-                    if (!shouldLaunchSystenTray())
+                    if (!shouldLaunchSystemTray())
                     {
                         Logging.Log.Info("Not launching SystemTray");
                         return true;

@@ -105,19 +105,19 @@ namespace Installer.PreAction
                 return false;
             }
 
-            XmlNode calenderNode = node.ChildNodes[0];
+            XmlNode calendarNode = node.ChildNodes[0];
 
             // Calculate and store scan start time
-            DateTime scanDate = GetDateValue(calenderNode["StartBoundary"]);
+            DateTime scanDate = GetDateValue(calendarNode["StartBoundary"]);
             // AM/PM marker followed by the 12-hour hour, e.g. 14:30 gives "PM02" and 09:00 gives
             // "AM09". Minutes are dropped.
             sSchedule.scheduled_scan_timeofday = scanDate.ToString("tt", new CultureInfo("en-US", false)) + scanDate.ToString("hh");
 
             //check for CalendarTrigger
-            if (calenderNode.Name == "CalendarTrigger" && calenderNode.ChildNodes.Count > 0)
+            if (calendarNode.Name == "CalendarTrigger" && calendarNode.ChildNodes.Count > 0)
             {
                 // Determine schedule type: day, week or month
-                XmlNode calTriggerNode = calenderNode["ScheduleByDay"] ?? calenderNode["ScheduleByWeek"] ?? calenderNode["ScheduleByMonth"];
+                XmlNode calTriggerNode = calendarNode["ScheduleByDay"] ?? calendarNode["ScheduleByWeek"] ?? calendarNode["ScheduleByMonth"];
                 if (calTriggerNode == null)
                 {
                     Logging.Log.Error("PopulateScanScheduleFromXML - <Triggers><CalendarTrigger> returns null for children <ScheduleByDay> and <ScheduleByWeek> and <ScheduleByMonth>");

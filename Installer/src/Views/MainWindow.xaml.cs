@@ -887,7 +887,7 @@ namespace Installer.Views
                 else
                 {
                     Log.Info("Securing custom location existing directory at: " + combinedDir);
-                    Security.RestrictDirectoryPermisions(combinedDir);
+                    Security.RestrictDirectoryPermissions(combinedDir);
                 }
 
 
