@@ -150,14 +150,14 @@ namespace Installer
                 int curPid = System.Diagnostics.Process.GetCurrentProcess().Id;
                 var searcher = new ManagementObjectSearcher($"{queryPrefix}{curPid}");
 
-                foreach (var fo in searcher.Get().OfType<ManagementObject>())
+                foreach (var processObject in searcher.Get().OfType<ManagementObject>())
                 {
-                    if (fo["ParentProcessId"] != null)
+                    if (processObject["ParentProcessId"] != null)
                     {
                         // WMI returns ParentProcessId as a boxed uint32, so it must be unboxed as
                         // uint before the int cast. Unboxing straight to int throws
                         // InvalidCastException.
-                        parentProc = Process.GetProcessById((int)(uint)fo["ParentProcessId"]);
+                        parentProc = Process.GetProcessById((int)(uint)processObject["ParentProcessId"]);
                     }
                 }
 
@@ -210,12 +210,12 @@ namespace Installer
             Logging.Log.Info("MelvaTo directory is ready");
 
             // Handles start at IntPtr.Zero and stay zero for any library that fails to load.
-            var handleA = IntPtr.Zero;
-            var handleB = IntPtr.Zero;
+            var telemHandle = IntPtr.Zero;
+            var brolibHandle = IntPtr.Zero;
             var programData = System.IO.Path.Combine(Environment.ExpandEnvironmentVariables("%ProgramData%"), "MelvaTo");
             var resourceDir = System.IO.Path.Combine(programData, "Installer", "Resources");
             //Setup native libraries
-            LoadNativeResources(resourceDir, ref handleA, ref handleB);
+            LoadNativeResources(resourceDir, ref telemHandle, ref brolibHandle);
 
             // Registered after the native libraries load, so exceptions thrown before this line
             // are not routed to the handler.
@@ -319,7 +319,7 @@ namespace Installer
                 Logging.Log.Error("Failure parsing the commandline arguments");
                 TelemetryHelper.pushTelemetryInstallRecord("failure_command_line_args", wsArgs);
 
-                UnloadNativeResources(ref handleA, ref handleB);
+                UnloadNativeResources(ref telemHandle, ref brolibHandle);
                 Shutdown(3);
                 return;
             }
@@ -329,7 +329,7 @@ namespace Installer
             {
                 var uninstallerExitCode = LocateAndRunUninstaller();
 
-                UnloadNativeResources(ref handleA, ref handleB);
+                UnloadNativeResources(ref telemHandle, ref brolibHandle);
                 Shutdown(uninstallerExitCode);
                 return;
             }
@@ -475,7 +475,7 @@ namespace Installer
 
                     TelemetryHelper.shutdownTelemetry();
                     Logging.Log.Info("Shutting down application...");
-                    UnloadNativeResources(ref handleA, ref handleB);
+                    UnloadNativeResources(ref telemHandle, ref brolibHandle);
                     Shutdown(1);
                     return;
                 }
@@ -514,7 +514,7 @@ namespace Installer
                         TelemetryHelper.pushTelemetryInstallRecord("run_dotnetinstall", dotnetInstallTelem);
                         TelemetryHelper.shutdownTelemetry();
                         Logging.Log.Info("Shutting down application...");
-                        UnloadNativeResources(ref handleA, ref handleB);
+                        UnloadNativeResources(ref telemHandle, ref brolibHandle);
                         Shutdown(1);
                         return;
                     }
@@ -550,7 +550,7 @@ namespace Installer
                 TelemetryHelper.pushTelemetryInstallRecord("run_install", $"Gracefully shutdown with exitcode: {(int)exitCode}");
                 TelemetryHelper.shutdownTelemetry();
                 Logging.Log.Info("Shutting down application...");
-                UnloadNativeResources(ref handleA, ref handleB);
+                UnloadNativeResources(ref telemHandle, ref brolibHandle);
                 Shutdown((int)exitCode);
                 return;
             }
@@ -559,7 +559,7 @@ namespace Installer
             TelemetryHelper.pushTelemetryInstallRecord("run_install", $"Gracefully shutdown with exitcode: {exitCodeGraceful}");
             TelemetryHelper.shutdownTelemetry();
             Logging.Log.Info("Shutting down application...");
-            UnloadNativeResources(ref handleA, ref handleB);
+            UnloadNativeResources(ref telemHandle, ref brolibHandle);
             Shutdown((int)exitCodeGraceful);
         }
 
@@ -865,10 +865,10 @@ namespace Installer
         {
             string hashString = null;
 
-            using (var shaM = new SHA256CryptoServiceProvider())
+            using (var sha256 = new SHA256CryptoServiceProvider())
             {
                 byte[] resourceBytes = Encoding.ASCII.GetBytes(resourceStr);
-                byte[] hashBytes = shaM.ComputeHash(resourceBytes);
+                byte[] hashBytes = sha256.ComputeHash(resourceBytes);
                 hashString = BitConverter.ToString(hashBytes).Replace("-", "");
             }
 

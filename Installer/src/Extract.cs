@@ -135,14 +135,14 @@ namespace Installer
                 FileSystemWatcher fileSystemWatcher = null;
                 if (isCombinedInstaller)
                 {
-                    string[] payloads = Assembly.GetExecutingAssembly().GetManifestResourceNames();
-                    foreach (string pload in payloads)
+                    string[] resourceNames = Assembly.GetExecutingAssembly().GetManifestResourceNames();
+                    foreach (string resourceName in resourceNames)
                     {
-                        Log.Info("Payload is: " + pload);
+                        Log.Info("Payload is: " + resourceName);
                     }
                     // First throws unless both integrity resources are embedded.
-                    string toolboxIntegrityFile = payloads.First(x => x.EndsWith("Toolbox.installer_integrity"));
-                    string updaterIntegrityFile = payloads.First(x => x.EndsWith("Updater.installer_integrity"));
+                    string toolboxIntegrityFile = resourceNames.First(x => x.EndsWith("Toolbox.installer_integrity"));
+                    string updaterIntegrityFile = resourceNames.First(x => x.EndsWith("Updater.installer_integrity"));
 
                     var toolboxStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(toolboxIntegrityFile);
                     var updaterStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(updaterIntegrityFile);

@@ -386,13 +386,13 @@ namespace Installer
                 string procPath = "";
                 // Get a list of processes 
                 var fullProcList = Process.GetProcesses();
-                foreach (Process procList in fullProcList)
+                foreach (Process proc in fullProcList)
                 {
                     try
                     {
                         try
                         {
-                            procId = procList.Id;
+                            procId = proc.Id;
                         }
                         catch
                         {
@@ -403,7 +403,7 @@ namespace Installer
                             // MainModule throws for processes the caller cannot open and, from a
                             // 32-bit caller, for 64-bit processes. Those processes get an empty
                             // path and are skipped.
-                            procPath = procList.MainModule.FileName;
+                            procPath = proc.MainModule.FileName;
                         }
                         catch
                         {
@@ -417,7 +417,7 @@ namespace Installer
                         {
                             try
                             {
-                                procList.Kill();
+                                proc.Kill();
                             }
                             catch
                             {
@@ -427,9 +427,9 @@ namespace Installer
                             System.Threading.Thread.Sleep(1000);
 
                             // if we were not able to kill the proc, we wait for it longer
-                            if (!procList.HasExited)
+                            if (!proc.HasExited)
                             {
-                                procList.WaitForExit(5000);
+                                proc.WaitForExit(5000);
                             }
                         }
                     }
@@ -439,7 +439,7 @@ namespace Installer
                     }
                     finally
                     {
-                        procList.Dispose();
+                        proc.Dispose();
                     }
                 }
             }

@@ -34,11 +34,11 @@ namespace Installer.PostAction
             }
             catch (Exception ex)
             {
-                var ec = "Exception occurred during integrity check";
-                Logging.Log.Error(ex, ec);
+                var message = "Exception occurred during integrity check";
+                Logging.Log.Error(ex, message);
                 // Exceptions are reported to telemetry as well as the log, and the action returns
                 // false.
-                TelemetryHelper.pushTelemetryExceptionRecord(ex, optionalString.makeOptional(ec));
+                TelemetryHelper.pushTelemetryExceptionRecord(ex, optionalString.makeOptional(message));
                 return false;
             }
         }

@@ -16,17 +16,17 @@ namespace Installer.PostAction
         private static NLog.Logger Log = NLog.LogManager.GetCurrentClassLogger();
         private static string dailySyncKey = "tapi.daily.sync";
 
-        // This needs to be the same as CleanUpOldFolders
+        // This needs to be the same as RemoveOldDirs.ComputeHashOfDir
         private static string ComputeHashOfDir(string pathToDir)
         {
             // Normalizes the path before hashing: full path, lower case, backslashes removed, so
             // "C:\Program Files\App" hashes as "c:program filesapp". ASCII encoding turns any
             // non-ASCII character into '?'.
-            var tmp = System.IO.Path.GetFullPath(pathToDir).ToLowerInvariant().Replace(@"\", "");
+            var path = System.IO.Path.GetFullPath(pathToDir).ToLowerInvariant().Replace(@"\", "");
             using var sha256 = System.Security.Cryptography.SHA256.Create();
             // Yields 64 uppercase hex characters with the dashes stripped; the service name uses
             // only the first 8.
-            return BitConverter.ToString(sha256.ComputeHash(System.Text.Encoding.ASCII.GetBytes(tmp))).Replace("-", "");
+            return BitConverter.ToString(sha256.ComputeHash(System.Text.Encoding.ASCII.GetBytes(path))).Replace("-", "");
         }
 
         public static bool serviceExists(String serviceName)

@@ -53,8 +53,8 @@ namespace Installer.PostAction
         try
         {
           // Determine if we can find the Updater directory
-          string parentDirInfo = Directory.GetParent(installDirectory).FullName;
-          string toolboxDirPath = Directory.GetParent(parentDirInfo).FullName;
+          string parentDirPath = Directory.GetParent(installDirectory).FullName;
+          string toolboxDirPath = Directory.GetParent(parentDirPath).FullName;
           string updaterDirPath = Path.Combine(toolboxDirPath, "Updater");
 
           if (!Directory.Exists(updaterDirPath))

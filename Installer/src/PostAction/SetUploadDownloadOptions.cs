@@ -111,14 +111,14 @@ namespace Installer.PostAction
 
                     }
 
-                    var readyStateCurrent = false;
-                    var readyStateParam = "setting.systemtray.enable.override";
+                    var systemTrayCurrent = false;
+                    var systemTrayParamName = "setting.systemtray.enable.override";
                     // This override has no default. Without a valid switch the key is neither
                     // written nor cleared.
-                    if (Boolean.TryParse(commandLineOptions.EnableSystemTray, out readyStateCurrent))
+                    if (Boolean.TryParse(commandLineOptions.EnableSystemTray, out systemTrayCurrent))
                     {
-                        Logging.Log.Info("Writing cmdline -–enablesystemtray value: " + readyStateCurrent.ToString().ToLower());
-                        SQLiteUtils.WriteAppstateValue(appstateDb, readyStateParam, readyStateCurrent.ToString().ToLower());
+                        Logging.Log.Info("Writing cmdline -–enablesystemtray value: " + systemTrayCurrent.ToString().ToLower());
+                        SQLiteUtils.WriteAppstateValue(appstateDb, systemTrayParamName, systemTrayCurrent.ToString().ToLower());
                     } else
                     {
                         Logging.Log.Info("Not setting enablesystemtray override");
@@ -249,8 +249,8 @@ namespace Installer.PostAction
                     }
                     else
                     {
-                        var currTrayValue = string.IsNullOrEmpty(commandLineOptions.Factory) ? "Arg -–factory not used" : "Arg --factory is: " + (commandLineOptions.Factory == "1").ToString();
-                        Logging.Log.Info("Not setting factoryInstall since: " + currTrayValue);
+                        var reason = string.IsNullOrEmpty(commandLineOptions.Factory) ? "Arg -–factory not used" : "Arg --factory is: " + (commandLineOptions.Factory == "1").ToString();
+                        Logging.Log.Info("Not setting factoryInstall since: " + reason);
                     }
 
                 } else

@@ -59,26 +59,26 @@ namespace Installer.PostAction
         {
             try
             {
-                System.Diagnostics.ProcessStartInfo ProcessInfo;
-                Process Process;
+                System.Diagnostics.ProcessStartInfo processInfo;
+                Process process;
 
-                ProcessInfo = new ProcessStartInfo();
-                ProcessInfo.CreateNoWindow = true;
-                ProcessInfo.FileName = Path.Combine(Environment.SystemDirectory, "ie4uinit.exe");
-                ProcessInfo.Arguments = "-ClearIconCache";
-                ProcessInfo.UseShellExecute = false;
-                ProcessInfo.WorkingDirectory = Environment.SystemDirectory;
+                processInfo = new ProcessStartInfo();
+                processInfo.CreateNoWindow = true;
+                processInfo.FileName = Path.Combine(Environment.SystemDirectory, "ie4uinit.exe");
+                processInfo.Arguments = "-ClearIconCache";
+                processInfo.UseShellExecute = false;
+                processInfo.WorkingDirectory = Environment.SystemDirectory;
 
-                Process = new System.Diagnostics.Process();
-                Process.StartInfo = ProcessInfo;
-                Process.Start();
-                Process.WaitForExit();
+                process = new System.Diagnostics.Process();
+                process.StartInfo = processInfo;
+                process.Start();
+                process.WaitForExit();
 
-                if (Process.ExitCode != 0)
-                    Log.Info("ie4uinit returned non-zero: '{0}'", Process.ExitCode);
+                if (process.ExitCode != 0)
+                    Log.Info("ie4uinit returned non-zero: '{0}'", process.ExitCode);
                 else
                     Log.Info("ie4uinit succeeded");
-                Process.Dispose();
+                process.Dispose();
             }
             catch (Exception e)
             {
@@ -142,14 +142,14 @@ namespace Installer.PostAction
                     return false;
                 }
 
-                string data = File.Exists(pathToMUIDLL) ? $"@{pathToMUIDLL},-102" : "";
+                string shortcutDescription = File.Exists(pathToMUIDLL) ? $"@{pathToMUIDLL},-102" : "";
 
                 // HKEY_USERS lists only loaded hives, plus entries such as .DEFAULT and the
                 // _Classes keys. Those without an AppData value under Shell Folders give null and
                 // are skipped.
                 foreach (string sid in Registry.Users.GetSubKeyNames())
                 {
-                    bool getFileSuccess = false;
+                    bool renamedOldShortcut = false;
 
                     string appData = Registry.GetValue(
                                     @"HKEY_USERS\<SID>\Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders".Replace("<SID>", sid)
@@ -169,7 +169,7 @@ namespace Installer.PostAction
                         {
                             Log.Info("Renaming old pinned shortcut that was found at: " + oldFilePath);
                             File.Move(oldFilePath, newFilePath);
-                            getFileSuccess = true;
+                            renamedOldShortcut = true;
 
                         }
 
@@ -183,7 +183,7 @@ namespace Installer.PostAction
                             IWshShortcut newShortcut = (IWshShortcut)new WshShell().CreateShortcut(newFilePath);
                             newShortcut.TargetPath = exeLocation;
                             newShortcut.Arguments = Constants.Codegen_Shortcut_Startmenu_Arguments;
-                            newShortcut.Description = data;
+                            newShortcut.Description = shortcutDescription;
 
                             Log.Info("Updated pinned shortcut at: " + newFilePath + ", points to: " + exeLocation);
                             newShortcut.Save();
@@ -192,7 +192,7 @@ namespace Installer.PostAction
                             clearIconCache();
                             SHChangeNotify(HChangeNotifyEventID.SHCNE_ASSOCCHANGED, HChangeNotifyFlags.SHCNF_IDLIST, IntPtr.Zero, IntPtr.Zero);
 
-                        }else if (getFileSuccess)
+                        }else if (renamedOldShortcut)
                         {
                             // this would mean that the renaming happened above, but for some reason the file wasn't there after the rename. This shouldn't happen
                             Log.Info("Old pinned shortcut was renamed, but not found after rename at:" + newFilePath);

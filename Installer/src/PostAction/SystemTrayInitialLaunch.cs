@@ -167,18 +167,18 @@ namespace Installer.PostAction
                             return true;
                         }
 
-                        string conError;
+                        string stdOut;
 
                         var taskName = Constants.Codegen_ScheduledTask_MELDANIXSystemTrayTask;
                         string arguments = $"/RUN /TN \"{taskName}\"";
 
                         Logging.Log.Info("About to LaunchSchTasks with arguments: {0}", arguments);
-                        int exitCode = ScheduledTaskUtils.LaunchSchTasks(arguments, out conError);
+                        int exitCode = ScheduledTaskUtils.LaunchSchTasks(arguments, out stdOut);
 
-                        if (exitCode != 0 || String.IsNullOrEmpty(conError))
+                        if (exitCode != 0 || String.IsNullOrEmpty(stdOut))
                         {
                             killOldSystemTrayProcesses(processes);
-                            Logging.Log.Warn("The SystemTray.exe scheduled task could not be launched. Exit code: {0}, message: {1}", exitCode, conError);
+                            Logging.Log.Warn("The SystemTray.exe scheduled task could not be launched. Exit code: {0}, message: {1}", exitCode, stdOut);
                             TelemetryHelper.pushTelemetryInstallRecord("failure_post_install_action_launch_system_tray", "Could not launch SystemTray.exe with impersonation");
                             return false;
                         }
@@ -205,10 +205,10 @@ namespace Installer.PostAction
 
                             // Disposing releases only this Process object. The started tray keeps
                             // running and is not waited on.
-                            using (var pr = new Process())
+                            using (var process = new Process())
                             {
-                                pr.StartInfo = startInfo;
-                                pr.Start();
+                                process.StartInfo = startInfo;
+                                process.Start();
                             }
                         }
                         catch (Exception e)

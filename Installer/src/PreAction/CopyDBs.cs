@@ -70,12 +70,12 @@ namespace Installer.PreAction
                 // input files
                 var newDir = TelemetryHelper.appDataDirectory();
                 // get files
-                var one = copyFileIfNotInDest("event.db", Path.Combine(oldDir, "datastore"), Path.Combine(newDir, "datastore"));
-                var two = copyFileIfNotInDest("appstate.db", Path.Combine(oldDir, "datastore"), Path.Combine(newDir, "datastore"));
+                var eventDbCopied = copyFileIfNotInDest("event.db", Path.Combine(oldDir, "datastore"), Path.Combine(newDir, "datastore"));
+                var appstateDbCopied = copyFileIfNotInDest("appstate.db", Path.Combine(oldDir, "datastore"), Path.Combine(newDir, "datastore"));
                 // rac.db sits at the top of the data folder, not under datastore.
-                var thr = copyFileIfNotInDest("rac.db",  oldDir, newDir);
+                var racDbCopied = copyFileIfNotInDest("rac.db",  oldDir, newDir);
                 // All three copies have already run, so one failure doesn't skip the rest.
-                if (!one || !thr || !two )
+                if (!eventDbCopied || !racDbCopied || !appstateDbCopied )
                 {
                     return (false, "CopyDBs - Failure occured copying a database(s)");
                 }

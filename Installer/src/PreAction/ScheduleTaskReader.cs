@@ -224,7 +224,7 @@ namespace Installer.PreAction
             return true;
         }
 
-        public static bool PopulateScanScheduleFromTaskName(string name, ref ScanSchedule hardwareScheduledScan)
+        public static bool PopulateScanScheduleFromTaskName(string name, ref ScanSchedule scanSchedule)
         {
             string output;
 
@@ -250,7 +250,7 @@ namespace Installer.PreAction
             try
             {
                 doc.LoadXml(output);
-                return PopulateScanScheduleFromXML(doc, ref hardwareScheduledScan);
+                return PopulateScanScheduleFromXML(doc, ref scanSchedule);
             }
             catch (Exception e)
             {

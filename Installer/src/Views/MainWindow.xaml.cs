@@ -358,16 +358,16 @@ namespace Installer.Views
             logoPictureBox.Visibility = Visibility.Visible;
         }
 
-        private void showFinishPage(ExitCode exCd)
+        private void showFinishPage(ExitCode exitCode)
         {
             Log.Info("Showing Finish page");
-            Log.Info("Finish page has exit code of: " + (int)exCd);
+            Log.Info("Finish page has exit code of: " + (int)exitCode);
 
             showAllTaggedControls("Finish");
 
             string finishText = translator.translate("finish.button");
-            string btxt = translator.translate("finish.page.text").Replace("{ProductName}", Constants.Codegen_Uninstall_ProductName);
-            btxt = btxt.Replace("{Finish}", finishText);
+            string bodyText = translator.translate("finish.page.text").Replace("{ProductName}", Constants.Codegen_Uninstall_ProductName);
+            bodyText = bodyText.Replace("{Finish}", finishText);
             string finishTitle = translator.translate("finish.page.title");
 
             // Let the user know they can run Toolbox if the appropriate executable was found in the registry installer action
@@ -376,9 +376,9 @@ namespace Installer.Views
             // On failure the run checkbox is hidden and the text is replaced by the error message.
             // On success it is shown only if the launcher executable is found on disk. Otherwise
             // it stays hidden from showAllTaggedControls, because it has no Tag.
-            if (exCd != ExitCode.Success)
+            if (exitCode != ExitCode.Success)
             {
-                btxt = translator.translate("finish.page.error");
+                bodyText = translator.translate("finish.page.error");
                 finishTitle = translator.translate("finish.page.failure.title");
                 runCheckbox.Visibility = Visibility.Hidden;
             }
@@ -395,7 +395,7 @@ namespace Installer.Views
             logoPictureBox.Visibility = Visibility.Visible;
 
             welcomeText.Document.Blocks.Clear();
-            welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(btxt)));
+            welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(bodyText)));
 
             welcometitle.Text = finishTitle;
             middlebtn.Content = finishText;
@@ -409,7 +409,7 @@ namespace Installer.Views
 
             showAllTaggedControls("Finish");
 
-            string btxt = translator.translate("finish.page.os.error");
+            string bodyText = translator.translate("finish.page.os.error");
             string finishTitle = translator.translate("finish.page.failure.title");
 
             runCheckbox.Visibility = Visibility.Hidden;
@@ -417,7 +417,7 @@ namespace Installer.Views
             logoPictureBox.Visibility = Visibility.Visible;
 
             welcomeText.Document.Blocks.Clear();
-            welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(btxt)));
+            welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(bodyText)));
 
             welcometitle.Text = finishTitle;
             middlebtn.Content = translator.translate("cancel.button"); ;
@@ -431,8 +431,8 @@ namespace Installer.Views
 
             // The manufacturer is upper-cased for display. This template uses $-style
             // placeholders, unlike the {…} placeholders on the other pages.
-            var btxt = translator.translate("attention.page.text3").Replace("$Manufacturer", machinemanufacturer.ToUpper());
-            btxt = btxt.Replace("$InstalledAppName", _tupleVariantInstall.dispName);
+            var bodyText = translator.translate("attention.page.text3").Replace("$Manufacturer", machinemanufacturer.ToUpper());
+            bodyText = bodyText.Replace("$InstalledAppName", _tupleVariantInstall.dispName);
 
             showAllTaggedControls("Finish");
 
@@ -441,7 +441,7 @@ namespace Installer.Views
             logoPictureBox.Visibility = Visibility.Visible;
 
             welcomeText.Document.Blocks.Clear();
-            welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(btxt)));
+            welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(bodyText)));
 
             welcometitle.Text = translator.translate("attention.page.title");
             middlebtn.Content = translator.translate("cancel.button"); ;
@@ -840,13 +840,13 @@ namespace Installer.Views
             string combinedDir = ""; //for safety
             try
             {
-                var ProgramFilesRootForMessageBox = Environment.ExpandEnvironmentVariables("%ProgramFiles%")
+                var programFilesRoot = Environment.ExpandEnvironmentVariables("%ProgramFiles%")
                                                     .Replace('/', Path.DirectorySeparatorChar);
 
                 // When no folder was browsed, the Program Files root becomes the base and is
                 // stored back into the field.
                 if (string.IsNullOrEmpty(_userChosenInstallDir))
-                    _userChosenInstallDir = ProgramFilesRootForMessageBox;
+                    _userChosenInstallDir = programFilesRoot;
 
                 // The install directory in the text box is the one created and secured here,
                 // whether it was browsed, typed or given on the command line.
@@ -855,7 +855,7 @@ namespace Installer.Views
                 //
                 // Letting you install inside ProgramFiles doesn't require securing
                 //
-                if (combinedDir.StartsWith(ProgramFilesRootForMessageBox, StringComparison.OrdinalIgnoreCase))
+                if (combinedDir.StartsWith(programFilesRoot, StringComparison.OrdinalIgnoreCase))
                 {
                     if (!Directory.Exists(combinedDir))
                     {
@@ -1113,8 +1113,8 @@ namespace Installer.Views
 
             // The wizard never continues after the .NET installer is launched. RunWorkerCompleted
             // always calls exitInstaller, and the page text asks the user to relaunch.
-            BackgroundWorker m_oWorker = new BackgroundWorker();
-            m_oWorker.DoWork += new DoWorkEventHandler(
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += new DoWorkEventHandler(
                 (s1, e1) =>
                 {
                     int exitCode_ignored = -1;
@@ -1122,7 +1122,7 @@ namespace Installer.Views
                     e1.Result = success ? ExitCode.Success : ExitCode.FileExtractionFailure;
                 });
 
-            m_oWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
+            worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
                 (s1, e1) =>
                 {
                     try
@@ -1143,7 +1143,7 @@ namespace Installer.Views
 
                     exitInstaller();
                 });
-            m_oWorker.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
     }
 }
