@@ -302,7 +302,7 @@ namespace Installer
                 if (factoryEnv && !oobe)
                 {
                     Logging.Log.Warn("Factory install can not be performed outside of Windows Audit mode");
-                    Shutdown(8);
+                    Shutdown((int)ExitCode.InvalidFactoryInstall);
                     return;
                 }
                 Logging.Log.Info("Installer is running in a factory environment, Telemetry has not been initialized. OOBE is: {0}", oobe);
@@ -320,7 +320,7 @@ namespace Installer
                 TelemetryHelper.pushTelemetryInstallRecord("failure_command_line_args", wsArgs);
 
                 UnloadNativeResources(ref telemHandle, ref brolibHandle);
-                Shutdown(3);
+                Shutdown((int)ExitCode.BadArguments);
                 return;
             }
 
@@ -476,7 +476,7 @@ namespace Installer
                     TelemetryHelper.shutdownTelemetry();
                     Logging.Log.Info("Shutting down application...");
                     UnloadNativeResources(ref telemHandle, ref brolibHandle);
-                    Shutdown(1);
+                    Shutdown((int)ExitCode.GeneralFailure);
                     return;
                 }
 
@@ -515,7 +515,7 @@ namespace Installer
                         TelemetryHelper.shutdownTelemetry();
                         Logging.Log.Info("Shutting down application...");
                         UnloadNativeResources(ref telemHandle, ref brolibHandle);
-                        Shutdown(1);
+                        Shutdown((int)ExitCode.GeneralFailure);
                         return;
                     }
                 }
@@ -525,8 +525,7 @@ namespace Installer
                 }
 
                 Logging.Log.Info("No UI will be shown.");
-                var (retval, installationResults) = Extract.ExtractAndRunActions(installationPath, skipDuplicateInstanceCheck);
-                var exitCode = retval;
+                var (exitCode, installationResults) = Extract.ExtractAndRunActions(installationPath, skipDuplicateInstanceCheck);
 
                 if (parentUserInteractive)
                 {
@@ -575,7 +574,7 @@ namespace Installer
             var files = Directory.GetFiles(baseDir, "uninstaller.exe", SearchOption.AllDirectories);
             foreach (var file in files)
             {
-                var versionString = Path.GetDirectoryName(file).Split((char)Path.DirectorySeparatorChar).LastOrDefault();
+                var versionString = Path.GetDirectoryName(file).Split(Path.DirectorySeparatorChar).LastOrDefault();
 
                 // Only files whose immediate folder name parses as a Version, such as "2.1.0", are
                 // kept. A folder named "2" or "current" is skipped, since Version needs two to
@@ -613,11 +612,11 @@ namespace Installer
             {
                 Logging.Log.Info(String.Format("Uninstaller completed and exited with error code {0}", uninstaller.ExitCode));
                 return uninstaller.ExitCode;
-            };
+            }
 
             Logging.Log.Error("Uninstaller did not complete within one minute of running");
             TelemetryHelper.pushTelemetryInstallRecord("uninstall_timed_out", "Uninstaller still running after one minute");
-            return 1;
+            return (int)ExitCode.GeneralFailure;
         }
 
         private void WaitForUninstallerExit()

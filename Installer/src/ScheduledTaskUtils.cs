@@ -24,7 +24,7 @@ namespace Installer
         /// </summary>
         public static int LaunchSchTasks(string arguments, out string stdOut)
         {
-            if (String.IsNullOrEmpty(arguments) == true)
+            if (String.IsNullOrEmpty(arguments))
             {
                 Logging.Log.Info($@"Arguments were empty for schtasks.exe");
                 stdOut = "";
@@ -61,7 +61,6 @@ namespace Installer
                 process.WaitForExit();
 
                 stdOut = outputBuilder.ToString();
-                string stdErr = errorBuilder.ToString();
                 return process.ExitCode;
             }
             catch (Exception ex)
@@ -220,10 +219,9 @@ namespace Installer
                         }
                     }
                     // Ok we are copying a task within the product root path, so write new version for copy
-                    TaskDefinition td = ts.NewTask();
-                    // td becomes the source definition itself, so the new task keeps the source's
+                    // td is the source definition itself, so the new task keeps the source's
                     // principal, settings and registration info.
-                    td = foundTask.Definition;
+                    TaskDefinition td = foundTask.Definition;
                     td.Triggers.Clear();
                     td.Triggers.Add(trigger);
                     td.Actions.Clear();
@@ -365,7 +363,6 @@ namespace Installer
                 Log.Info("Trying to deleting old task: " + taskName);
                 using (var ts = new TaskService())
                 {                    
-                    TaskDefinition td = ts.NewTask();
                     ts.RootFolder.DeleteTask(taskName, true);
                     Log.Info("Deleted old task: " + taskName);
                 }

@@ -19,9 +19,7 @@ namespace Installer
         public static (int, int) getMajorMinorOSVersion()
         {
             var version = Environment.OSVersion.Version;
-            var Major = version.Major;
-            var Minor = version.Minor;
-            return (Major, Minor);
+            return (version.Major, version.Minor);
         }
 
         /// <summary>
@@ -230,7 +228,6 @@ namespace Installer
 
                 var userSID = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
 
-                var userAccess = new FileSystemAccessRule(userSID, FileSystemRights.Write, AccessControlType.Allow);
                 foreach (FileSystemAccessRule myAccessRule in directory.GetAccessRules(true, true, typeof(NTAccount)))
                 {
                     var sid = (SecurityIdentifier)myAccessRule.IdentityReference.Translate(typeof(SecurityIdentifier));

@@ -80,8 +80,8 @@ namespace Installer.PostAction
                 Microsoft.Win32.Registry.SetValue(key, "EstimatedSize", GetEstimatedProductSizeKB(installDirectory), Microsoft.Win32.RegistryValueKind.DWord);
                 // Setting NoModify and NoRepair to 1 hides the Modify and Repair options in the
                 // uninstall list.
-                Microsoft.Win32.Registry.SetValue(key, "NoModify", (int)1, Microsoft.Win32.RegistryValueKind.DWord);
-                Microsoft.Win32.Registry.SetValue(key, "NoRepair", (int)1, Microsoft.Win32.RegistryValueKind.DWord);
+                Microsoft.Win32.Registry.SetValue(key, "NoModify", 1, Microsoft.Win32.RegistryValueKind.DWord);
+                Microsoft.Win32.Registry.SetValue(key, "NoRepair", 1, Microsoft.Win32.RegistryValueKind.DWord);
 
                 Log.Info("Uninstall registry updated successfully");
             }

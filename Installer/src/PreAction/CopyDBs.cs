@@ -66,7 +66,6 @@ namespace Installer.PreAction
                     // Having no earlier installation is treated as success, not failure.
                     return (true, "CopyDBs - Did not find old bdid directory to migrate databases.");
                 }
-                var current = BuildIds.Current;
                 // input files
                 var newDir = TelemetryHelper.appDataDirectory();
                 // get files

@@ -176,7 +176,7 @@ namespace Installer.PreAction
                         return false;
                     }
 
-                    sSchedule.scheduled_scan_frequency = monthsInYearNode.ChildNodes.Count == 12 ? "monthly" : "monthly";
+                    sSchedule.scheduled_scan_frequency = "monthly";
                 }
 
                 return true;

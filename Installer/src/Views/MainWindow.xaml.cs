@@ -212,10 +212,10 @@ namespace Installer.Views
             leftbtn.Content = translator.translate("back.button");
             leftbtn.IsEnabled = true;
 
-            middlebtn.Content = translator.translate("continue.button"); ;
+            middlebtn.Content = translator.translate("continue.button");
             middlebtn.IsEnabled = true;
 
-            rightbtn.Content = translator.translate("cancel.button"); ;
+            rightbtn.Content = translator.translate("cancel.button");
             rightbtn.IsEnabled = true;
         }
 
@@ -250,7 +250,7 @@ namespace Installer.Views
             middlebtn.IsEnabled = (midCheckBoxA.IsChecked == true);
 
             midCheckBoxA.Content = translator.translate("attention.page.checkbox.text").Replace("{ProductName}", Constants.Codegen_Uninstall_ProductName);
-            rightbtn.Content = translator.translate("cancel.button"); ;
+            rightbtn.Content = translator.translate("cancel.button");
         }
 
         private void showAttentionPage()
@@ -282,7 +282,7 @@ namespace Installer.Views
             logoPictureBox.Visibility = Visibility.Visible;
 
             middlebtn.Content = nextText;
-            rightbtn.Content = translator.translate("cancel.button"); ;
+            rightbtn.Content = translator.translate("cancel.button");
 
             // leftbtn's Tag does not list Welcome, so Back stays hidden here. It is shown only
             // when there is an Existing page to return to.
@@ -309,9 +309,9 @@ namespace Installer.Views
             // checkbox is ticked, including after Back.
             middlebtn.IsEnabled = (leftCheckBox.IsChecked == true);
 
-            middlebtn.Content = translator.translate("next.button"); ;
-            rightbtn.Content = translator.translate("cancel.button"); ;
-            leftbtn.Content = translator.translate("back.button"); ;
+            middlebtn.Content = translator.translate("next.button");
+            rightbtn.Content = translator.translate("cancel.button");
+            leftbtn.Content = translator.translate("back.button");
 
             string tempEULAText = Properties.Resources.license;
 
@@ -420,7 +420,7 @@ namespace Installer.Views
             welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(bodyText)));
 
             welcometitle.Text = finishTitle;
-            middlebtn.Content = translator.translate("cancel.button"); ;
+            middlebtn.Content = translator.translate("cancel.button");
             curPage =  pageState.Finish;
         }
 
@@ -444,7 +444,7 @@ namespace Installer.Views
             welcomeText.Document.Blocks.Add(new System.Windows.Documents.Paragraph(new System.Windows.Documents.Run(bodyText)));
 
             welcometitle.Text = translator.translate("attention.page.title");
-            middlebtn.Content = translator.translate("cancel.button"); ;
+            middlebtn.Content = translator.translate("cancel.button");
             curPage = pageState.Finish;
         }
 
@@ -555,13 +555,11 @@ namespace Installer.Views
                 {
                     try
                     {
-                        (ExitCode code, string actionResult) = Extract.ExtractAndRunActions(installDir, false, s1 as BackgroundWorker);
-
-                        ExitCode result = code;
+                        (ExitCode code, string actionResult) = Extract.ExtractAndRunActions(installDir, false, worker);
 
                         // Set the progress to 100% so we can create some delay before the extraction finished results are shown.
-                        (s1 as BackgroundWorker).ReportProgress(100, "installation.page.finished");
-                        e1.Result = result;
+                        worker.ReportProgress(100, "installation.page.finished");
+                        e1.Result = code;
                         Thread.Sleep(200);
                     }
                     catch (Exception ex)
@@ -1069,7 +1067,7 @@ namespace Installer.Views
             try
             {
                 var launcherPath = getToolboxPath();
-                string cwd = Path.GetDirectoryName(launcherPath); ;
+                string cwd = Path.GetDirectoryName(launcherPath);
                 ProcessStartInfo p = new ProcessStartInfo();
                 p.FileName = launcherPath;
                 p.Arguments = "";
@@ -1084,7 +1082,7 @@ namespace Installer.Views
             }
             // If getToolboxPath returns null, Process.Start throws and the catch only logs. The
             // installer still exits with 0.
-            System.Windows.Application.Current.Shutdown(0);
+            System.Windows.Application.Current.Shutdown((int)ExitCode.Success);
         }
 
 
