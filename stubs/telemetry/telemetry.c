@@ -1,7 +1,7 @@
 /*
  * Stand-in for the native telemetry engine TelemetryDotNetStatic, which cannot be had here.
  * It is built into libTelemetryDotNetStatic.so and exports only the entry points of the
- * C# binding (004_Telemetry) that the installer's path takes: a SQLite store that keeps the
+ * C# binding (Telemetry) that the installer's path takes: a SQLite store that keeps the
  * upload opt-in and the pushed install and exception records, the global data provider, and
  * telemetry itself. Nothing is uploaded: there is no server. Strings cross as UTF-16.
  */
